@@ -1,0 +1,4 @@
+public partial class ObmeTiaActivation {
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl lblMessage;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}
