@@ -56,12 +56,12 @@ public class DBUtility
                     csname = "ConnectionString_SQL_2";
                     break;
             }
-            sqlcon = getDBConnection(dbitem.JalsaVik);
+            sqlcon = getDBConnection(dbitem.XDB);
             // Quotes are doubled because the company name goes into the SQL as a literal. The
             // selected column falls back to ConnectionString_SQL when the second slot is NULL.
             sqlstr = "Select CASE WHEN "+csname+" is Null THEN  ConnectionString_SQL ELSE  " +csname+" END AS ConnectionString_SQL  From XDB Where company='"+company.Replace("'", "''")+"'";
             SqlDataReader sqry = null;
-            sqry = getDataReader(sqlstr, sqlcon, dbitem.JalsaVik,false);
+            sqry = getDataReader(sqlstr, sqlcon, dbitem.XDB,false);
             if (sqry != null)
             {
                 while (sqry.Read())

@@ -1,3 +1,4 @@
+using JSONObject2 = FWGlobalObject;
 using System;
 using System.Web;
 using System.Web.Services;

@@ -63,7 +63,7 @@ public class UBDService : System.Web.Services.WebService
 
 	    string szRt = "";
  	    g_dbu.g_xdbconstr = g_dbu.getXDBConnectionString(servicekey);
-        g.g_dbcon = g_dbu.getDBConnection(dbitem.xdbppl1);
+        g.g_dbcon = g_dbu.getDBConnection(dbitem.XDB);
         
 
 

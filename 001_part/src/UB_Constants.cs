@@ -65,3 +65,8 @@ public enum ubc_unitState : short
     deepwakup = 194,
     devremoved = 170,
 }
+
+public enum ubc_cmdJobSC : short
+{
+    CJSCancelByUser = 9,
+}

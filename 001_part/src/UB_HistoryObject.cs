@@ -1,4 +1,5 @@
 using System.Web;
+using FMS_Service;
 using System.Xml.Serialization;
 using System.Security.Cryptography;
 

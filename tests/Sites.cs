@@ -1,0 +1,20 @@
+using System.Net.Http;
+using System.Xml.Linq;
+
+/// <summary>The running sites, as start.sh serves them.</summary>
+public static class Sites
+{
+    public const string Service = "http://127.0.0.1:8180/";
+    public static readonly XNamespace Ns = "http://tempuri.org/";
+    public static readonly XNamespace FwNs = "http://tracking.example/";
+    static readonly HttpClient client = new HttpClient();
+
+    public static string Get(string url) => client.GetStringAsync(url).Result;
+
+    /// <summary>Calls a web method over HttpGet and returns its XML reply.</summary>
+    public static XElement Call(string asmx, string method, params (string, string)[] args)
+    {
+        var query = string.Join("&", System.Array.ConvertAll(args, a => a.Item1 + "=" + System.Uri.EscapeDataString(a.Item2 ?? "")));
+        return XElement.Parse(Get(Service + asmx + "/" + method + "?" + query));
+    }
+}
