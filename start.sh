@@ -1,18 +1,25 @@
 #!/bin/bash
-# Starts the program on this machine: the service site behind nginx on 127.0.0.1.
+# Starts the program on this machine: the service site and the ObmeTia site behind nginx on 127.0.0.1.
 set -e
 ROOT=$(cd "$(dirname "$0")" && pwd)
 RUN=$ROOT/run
-mkdir -p "$RUN" "$ROOT/001_part/src/log" "$ROOT/001_part/src/err"
+mkdir -p "$RUN"
+for site in 001_part 002_part 003_part 004_part; do mkdir -p "$ROOT/$site/src/log" "$ROOT/$site/src/err"; done
 export MONO_IOMAP=all
 "$ROOT/stop.sh" >/dev/null 2>&1 || true
 nohup fastcgi-mono-server4 /applications=/:"$ROOT/001_part/src" /socket=tcp:127.0.0.1:9180 \
     > "$RUN/service-site.log" 2>&1 & echo $! > "$RUN/service-site.pid"
+nohup fastcgi-mono-server4 /applications=/:"$ROOT" /socket=tcp:127.0.0.1:9181 \
+    > "$RUN/obmetia-site.log" 2>&1 & echo $! > "$RUN/obmetia-site.pid"
 sed "s#ROOT#$ROOT#g" "$ROOT/conf/nginx.conf" > "$RUN/nginx.conf"
 nginx -c "$RUN/nginx.conf"
 for i in $(seq 1 60); do
     curl -sf -o /dev/null "http://127.0.0.1:8180/UBDService.asmx?wsdl" && break
     sleep 1
 done
+curl -s -o /dev/null "http://127.0.0.1:8181/004_part/src/ObmeTia_Handler.ashx?method=test" || true
 echo "UBDService:      http://127.0.0.1:8180/UBDService.asmx"
 echo "FWGlobalService: http://127.0.0.1:8180/FWGlobalService.asmx"
+echo "ObmeTia handler: http://127.0.0.1:8181/004_part/src/ObmeTia_Handler.ashx?method=test"
+echo "Activation:      http://127.0.0.1:8181/003_part/src/ObmeTia.aspx?account=NAME&activation=CODE"
+echo "Activation (earlier page): http://127.0.0.1:8181/002_part/src/ObmeTiaActivation.aspx?activation=CODE"

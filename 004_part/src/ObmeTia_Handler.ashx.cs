@@ -201,7 +201,7 @@ public class ObmeTia_Handler : IHttpHandler, System.Web.SessionState.IRequiresSe
                 result = g_handler.cancelGFUploadJob(service, context);
                 break;
             case "cancelUploadJob":
-                result = g_handler.cancelUploadJob(service, context);
+                result = g_handler.cancelUploadJob(service, context, null);
                 break;
 
             case "getLastVehicleInfo":
@@ -282,24 +282,24 @@ public class ObmeTia_Handler : IHttpHandler, System.Web.SessionState.IRequiresSe
             case "setPrimaryPhone"://1
                 // The last argument is 1 to set the phone for the given role and 0 to clear it.
                 // The role enum picks primary, backup or subordinate.
-                result = g_handler.setSMSLSTPhone(service, context, ubc_smslstRole.primary, 1);
+                result = g_handler.setSMSLSTPhone(service, context, ubc_smslstRole.Primary, 1);
                 break;
             case "clearPrimaryPhone"://0
-                result = g_handler.setSMSLSTPhone(service, context, ubc_smslstRole.primary, 0);
+                result = g_handler.setSMSLSTPhone(service, context, ubc_smslstRole.Primary, 0);
                 break;
 
             case "setBackupPhone"://1
-                result = g_handler.setSMSLSTPhone(service, context, ubc_smslstRole.backup, 1);
+                result = g_handler.setSMSLSTPhone(service, context, ubc_smslstRole.Backup, 1);
                 break;
             case "clearBackupPhone"://0
-                result = g_handler.setSMSLSTPhone(service, context, ubc_smslstRole.backup, 0);
+                result = g_handler.setSMSLSTPhone(service, context, ubc_smslstRole.Backup, 0);
                 break;
 
             case "setSubordinatePhone":
-                result = g_handler.setSMSLSTPhone(service, context, ubc_smslstRole.subordinate, 1);
+                result = g_handler.setSMSLSTPhone(service, context, ubc_smslstRole.Subordinate, 1);
                 break;
             case "clearSubordinatePhone":
-                result = g_handler.setSMSLSTPhone(service, context, ubc_smslstRole.subordinate, 0);
+                result = g_handler.setSMSLSTPhone(service, context, ubc_smslstRole.Subordinate, 0);
                 break;
 
             case "addGuestPhone":

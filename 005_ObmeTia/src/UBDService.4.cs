@@ -8,6 +8,8 @@ namespace ObmeTia {
     
     public partial class UBDService : System.Web.Services.Protocols.SoapHttpClientProtocol {
 
+        private UB_setPowerNotifyCompletedEventHandler bs;
+        
         /// <summary>
         /// Every completed event uses a lock-free add/remove instead of a lock. The accessor reads
         /// the current delegate, builds the combined delegate, and then publishes it only if the
@@ -37,6 +39,8 @@ namespace ObmeTia {
             }
         }
         
+        private UB_setDriveNotifyCompletedEventHandler bt;
+        
         /// <summary>
         /// This follows the same compare-and-swap subscription pattern as the event above, but uses
         /// the bt field.
@@ -56,6 +60,8 @@ namespace ObmeTia {
             }
         }
         
+        private UB_setImpactNotifyCompletedEventHandler bu;
+        
         /// <summary>
         /// This follows the same compare-and-swap subscription pattern, but uses the bu field.
         /// </summary>
@@ -73,6 +79,8 @@ namespace ObmeTia {
                 } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bu, (UB_setImpactNotifyCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
             }
         }
+        
+        private UB_setImpactParametersCompletedEventHandler bv;
         
         /// <summary>
         /// This follows the same compare-and-swap subscription pattern, but uses the bv field.
@@ -92,6 +100,8 @@ namespace ObmeTia {
             }
         }
         
+        private UB_setOBDRPMCompletedEventHandler bw;
+        
         /// <summary>
         /// This follows the same compare-and-swap subscription pattern, but uses the bw field.
         /// </summary>
@@ -109,6 +119,8 @@ namespace ObmeTia {
                 } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bw, (UB_setOBDRPMCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
             }
         }
+        
+        private UB_setOBDECTCompletedEventHandler bx;
         
         /// <summary>
         /// This follows the same compare-and-swap subscription pattern, but uses the bx field.
@@ -128,6 +140,8 @@ namespace ObmeTia {
             }
         }
         
+        private UB_setOBDNotifyCompletedEventHandler bz;
+        
         /// <summary>
         /// This follows the same compare-and-swap subscription pattern, but uses the bz field.
         /// </summary>
@@ -145,6 +159,8 @@ namespace ObmeTia {
                 } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bz, (UB_setOBDNotifyCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
             }
         }
+        
+        private UB_setPrimaryPhoneCompletedEventHandler ca;
         
         /// <summary>
         /// This follows the same compare-and-swap subscription pattern, but uses the ca field.
@@ -164,6 +180,8 @@ namespace ObmeTia {
             }
         }
         
+        private UB_setBackupPhoneCompletedEventHandler cb;
+        
         /// <summary>
         /// This follows the same compare-and-swap subscription pattern, but uses the cb field.
         /// </summary>
@@ -182,6 +200,8 @@ namespace ObmeTia {
             }
         }
         
+        private UB_setSubordinatePhoneCompletedEventHandler cc;
+        
         /// <summary>
         /// This follows the same compare-and-swap subscription pattern, but uses the cc field.
         /// </summary>
@@ -199,6 +219,8 @@ namespace ObmeTia {
                 } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.cc, (UB_setSubordinatePhoneCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
             }
         }
+        
+        private UB_setGuestPhoneCompletedEventHandler cd;
         
         /// <summary>
         /// This follows the same compare-and-swap subscription pattern, but uses the cd field.
@@ -285,15 +307,15 @@ namespace ObmeTia {
         }
         
         /// <summary>
-        /// When nothing is subscribed to the event backed by field a, the result is dropped and any
+        /// When nothing is subscribed to PushNotificationTestCompleted, the result is dropped and any
         /// error from the call goes unreported.
         /// </summary>
         private void OnPushNotificationTestOperationCompleted(object arg) {
-            if ((this.a != null)) {
+            if ((this.PushNotificationTestCompleted != null)) {
                 // For calls started by InvokeAsync, the argument is always an
                 // InvokeCompletedEventArgs. It carries Results, Error, Cancelled and UserState.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.a(this, new PushNotificationTestCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.PushNotificationTestCompleted(this, new PushNotificationTestCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -345,13 +367,13 @@ namespace ObmeTia {
         }
         
         /// <summary>
-        /// The result is raised only if the event backed by field b has a subscriber. Otherwise it
+        /// The result is raised only if UB_setPushNotifyReadCompleted has a subscriber. Otherwise it
         /// is silently dropped.
         /// </summary>
         private void OnUB_setPushNotifyReadOperationCompleted(object arg) {
-            if ((this.b != null)) {
+            if ((this.UB_setPushNotifyReadCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.b(this, new UB_setPushNotifyReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_setPushNotifyReadCompleted(this, new UB_setPushNotifyReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -417,12 +439,12 @@ namespace ObmeTia {
         }
         
         /// <summary>
-        /// The result is raised only if field c has a subscriber.
+        /// The result is raised only if UB_setPushNotifyClientCompleted has a subscriber.
         /// </summary>
         private void OnUB_setPushNotifyClientOperationCompleted(object arg) {
-            if ((this.c != null)) {
+            if ((this.UB_setPushNotifyClientCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.c(this, new UB_setPushNotifyClientCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_setPushNotifyClientCompleted(this, new UB_setPushNotifyClientCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -472,12 +494,12 @@ namespace ObmeTia {
         }
         
         /// <summary>
-        /// The result is raised only if field d has a subscriber.
+        /// The result is raised only if UB_addExtraCountryCodeCompleted has a subscriber.
         /// </summary>
         private void OnUB_addExtraCountryCodeOperationCompleted(object arg) {
-            if ((this.d != null)) {
+            if ((this.UB_addExtraCountryCodeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.d(this, new UB_addExtraCountryCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_addExtraCountryCodeCompleted(this, new UB_addExtraCountryCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -521,12 +543,12 @@ namespace ObmeTia {
         }
         
         /// <summary>
-        /// The result is raised only if field f has a subscriber.
+        /// The result is raised only if UB_getExtraCountryCodeCompleted has a subscriber.
         /// </summary>
         private void OnUB_getExtraCountryCodeOperationCompleted(object arg) {
-            if ((this.f != null)) {
+            if ((this.UB_getExtraCountryCodeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.f(this, new UB_getExtraCountryCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getExtraCountryCodeCompleted(this, new UB_getExtraCountryCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -573,12 +595,12 @@ namespace ObmeTia {
         }
         
         /// <summary>
-        /// The result is raised only if field g has a subscriber.
+        /// The result is raised only if UB_userLoginCompleted has a subscriber.
         /// </summary>
         private void OnUB_userLoginOperationCompleted(object arg) {
-            if ((this.g != null)) {
+            if ((this.UB_userLoginCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.g(this, new UB_userLoginCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_userLoginCompleted(this, new UB_userLoginCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -622,12 +644,12 @@ namespace ObmeTia {
         }
         
         /// <summary>
-        /// The result is raised only if field h has a subscriber.
+        /// The result is raised only if UB_getUserInfoCompleted has a subscriber.
         /// </summary>
         private void OnUB_getUserInfoOperationCompleted(object arg) {
-            if ((this.h != null)) {
+            if ((this.UB_getUserInfoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.h(this, new UB_getUserInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getUserInfoCompleted(this, new UB_getUserInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

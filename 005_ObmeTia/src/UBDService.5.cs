@@ -81,11 +81,11 @@ namespace ObmeTia {
         /// and the Cancelled flag are dropped without notice.
         /// </summary>
         private void OnUB_getUserIDOperationCompleted(object arg) {
-            if ((this.i != null)) {
+            if ((this.UB_getUserIDCompleted != null)) {
                 // The completion argument is always an InvokeCompletedEventArgs here, because
                 // InvokeAsync was handed this method's delegate.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.i(this, new UB_getUserIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getUserIDCompleted(this, new UB_getUserIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -174,9 +174,9 @@ namespace ObmeTia {
         /// examined.
         /// </summary>
         private void OnUB_addUserAsOwnerOperationCompleted(object arg) {
-            if ((this.j != null)) {
+            if ((this.UB_addUserAsOwnerCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.j(this, new UB_addUserAsOwnerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_addUserAsOwnerCompleted(this, new UB_addUserAsOwnerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -254,9 +254,9 @@ namespace ObmeTia {
         /// Nothing is raised when no handler is attached.
         /// </summary>
         private void OnUB_addUserAsNormalOperationCompleted(object arg) {
-            if ((this.k != null)) {
+            if ((this.UB_addUserAsNormalCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.k(this, new UB_addUserAsNormalCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_addUserAsNormalCompleted(this, new UB_addUserAsNormalCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -340,9 +340,9 @@ namespace ObmeTia {
         /// The completion is discarded when the checked field is null.
         /// </summary>
         private void OnUB_addUserAsGuestOperationCompleted(object arg) {
-            if ((this.l != null)) {
+            if ((this.UB_addUserAsGuestCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.l(this, new UB_addUserAsGuestCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_addUserAsGuestCompleted(this, new UB_addUserAsGuestCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -416,9 +416,9 @@ namespace ObmeTia {
         /// Results are dropped without a handler.
         /// </summary>
         private void OnUB_updUserInfoOperationCompleted(object arg) {
-            if ((this.m != null)) {
+            if ((this.UB_updUserInfoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.m(this, new UB_updUserInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_updUserInfoCompleted(this, new UB_updUserInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -499,9 +499,9 @@ namespace ObmeTia {
         /// Silent when no handler is attached.
         /// </summary>
         private void OnUB_updUserInfo2OperationCompleted(object arg) {
-            if ((this.n != null)) {
+            if ((this.UB_updUserInfo2Completed != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.n(this, new UB_updUserInfo2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_updUserInfo2Completed(this, new UB_updUserInfo2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -565,9 +565,9 @@ namespace ObmeTia {
         /// The completion is dropped when the checked field is null.
         /// </summary>
         private void OnUB_updUserEmailOperationCompleted(object arg) {
-            if ((this.o != null)) {
+            if ((this.UB_updUserEmailCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.o(this, new UB_updUserEmailCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_updUserEmailCompleted(this, new UB_updUserEmailCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -631,9 +631,9 @@ namespace ObmeTia {
         /// Results are lost without a subscriber.
         /// </summary>
         private void OnUB_updUserRegShareCodeOperationCompleted(object arg) {
-            if ((this.p != null)) {
+            if ((this.UB_updUserRegShareCodeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.p(this, new UB_updUserRegShareCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_updUserRegShareCodeCompleted(this, new UB_updUserRegShareCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -700,9 +700,9 @@ namespace ObmeTia {
         /// Silent when no handler is attached.
         /// </summary>
         private void OnUB_updUserRegDeviceOperationCompleted(object arg) {
-            if ((this.q != null)) {
+            if ((this.UB_updUserRegDeviceCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.q(this, new UB_updUserRegDeviceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_updUserRegDeviceCompleted(this, new UB_updUserRegDeviceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -113,9 +113,9 @@ namespace ObmeTia {
         /// error are dropped.
         /// </summary>
         private void OnUB_getObjectEventsOperationCompleted(object arg) {
-            if ((this.ar != null)) {
+            if ((this.UB_getObjectEventsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ar(this, new UB_getObjectEventsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getObjectEventsCompleted(this, new UB_getObjectEventsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -175,9 +175,9 @@ namespace ObmeTia {
         /// When at is null the completion, including any error, is dropped.
         /// </summary>
         private void OnUB_getObjectMessagesOperationCompleted(object arg) {
-            if ((this.at != null)) {
+            if ((this.UB_getObjectMessagesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.at(this, new UB_getObjectMessagesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getObjectMessagesCompleted(this, new UB_getObjectMessagesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -234,9 +234,9 @@ namespace ObmeTia {
         /// When au is null the completion is dropped.
         /// </summary>
         private void OnUB_getTrackReportOperationCompleted(object arg) {
-            if ((this.au != null)) {
+            if ((this.UB_getTrackReportCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.au(this, new UB_getTrackReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getTrackReportCompleted(this, new UB_getTrackReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -292,9 +292,9 @@ namespace ObmeTia {
         /// When av is null the completion is dropped.
         /// </summary>
         private void OnUB_getTrackHistoryOperationCompleted(object arg) {
-            if ((this.av != null)) {
+            if ((this.UB_getTrackHistoryCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.av(this, new UB_getTrackHistoryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getTrackHistoryCompleted(this, new UB_getTrackHistoryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -361,9 +361,9 @@ namespace ObmeTia {
         /// When aw is null the completion is dropped.
         /// </summary>
         private void OnUB_addTrackOperationCompleted(object arg) {
-            if ((this.aw != null)) {
+            if ((this.UB_addTrackCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aw(this, new UB_addTrackCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_addTrackCompleted(this, new UB_addTrackCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -417,9 +417,9 @@ namespace ObmeTia {
         /// When ax is null the completion is dropped.
         /// </summary>
         private void OnUB_cancelTrackOperationCompleted(object arg) {
-            if ((this.ax != null)) {
+            if ((this.UB_cancelTrackCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ax(this, new UB_cancelTrackCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_cancelTrackCompleted(this, new UB_cancelTrackCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -473,9 +473,9 @@ namespace ObmeTia {
         /// When ay is null the completion is dropped.
         /// </summary>
         private void OnUB_delTrackOperationCompleted(object arg) {
-            if ((this.ay != null)) {
+            if ((this.UB_delTrackCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ay(this, new UB_delTrackCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_delTrackCompleted(this, new UB_delTrackCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -529,9 +529,9 @@ namespace ObmeTia {
         /// When az is null the completion is dropped.
         /// </summary>
         private void OnUB_checkUserActivationOperationCompleted(object arg) {
-            if ((this.az != null)) {
+            if ((this.UB_checkUserActivationCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.az(this, new UB_checkUserActivationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_checkUserActivationCompleted(this, new UB_checkUserActivationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -582,9 +582,9 @@ namespace ObmeTia {
         /// When ba is null the completion is dropped.
         /// </summary>
         private void OnUB_setMessageReadOperationCompleted(object arg) {
-            if ((this.ba != null)) {
+            if ((this.UB_setMessageReadCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ba(this, new UB_setMessageReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_setMessageReadCompleted(this, new UB_setMessageReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -631,9 +631,9 @@ namespace ObmeTia {
         /// When bb is null the completion is dropped.
         /// </summary>
         private void OnUB_getLastVehicleInfoOperationCompleted(object arg) {
-            if ((this.bb != null)) {
+            if ((this.UB_getLastVehicleInfoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bb(this, new UB_getLastVehicleInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getLastVehicleInfoCompleted(this, new UB_getLastVehicleInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -680,9 +680,9 @@ namespace ObmeTia {
         /// When bc is null the completion is dropped.
         /// </summary>
         private void OnUB_getLastTripReportOperationCompleted(object arg) {
-            if ((this.bc != null)) {
+            if ((this.UB_getLastTripReportCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bc(this, new UB_getLastTripReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getLastTripReportCompleted(this, new UB_getLastTripReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -736,9 +736,9 @@ namespace ObmeTia {
         /// When bd is null the completion is dropped.
         /// </summary>
         private void OnUB_getTripSummaryOperationCompleted(object arg) {
-            if ((this.bd != null)) {
+            if ((this.UB_getTripSummaryCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bd(this, new UB_getTripSummaryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getTripSummaryCompleted(this, new UB_getTripSummaryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

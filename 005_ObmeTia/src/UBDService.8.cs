@@ -74,11 +74,11 @@ namespace ObmeTia {
         private void OnUB_getHistoryTrackOperationCompleted(object arg) {
             // When be is null the completion result, including any Error, is dropped without
             // notice. Be must be set before the call finishes for the result to be seen.
-            if ((this.be != null)) {
+            if ((this.UB_getHistoryTrackCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error and Cancelled are passed on unchanged. If Error is set, reading
                 // the result from the event args throws instead of returning it.
-                this.be(this, new UB_getHistoryTrackCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getHistoryTrackCompleted(this, new UB_getHistoryTrackCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -152,9 +152,9 @@ namespace ObmeTia {
         
         private void OnUB_addMaintenancePlanOperationCompleted(object arg) {
             // When bf is null the outcome of the add, including any Error, is discarded.
-            if ((this.bf != null)) {
+            if ((this.UB_addMaintenancePlanCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bf(this, new UB_addMaintenancePlanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_addMaintenancePlanCompleted(this, new UB_addMaintenancePlanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -224,9 +224,9 @@ namespace ObmeTia {
         
         private void OnUB_addMaintenanceExecuteOperationCompleted(object arg) {
             // When bg is null the outcome, including any Error, is discarded.
-            if ((this.bg != null)) {
+            if ((this.UB_addMaintenanceExecuteCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bg(this, new UB_addMaintenanceExecuteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_addMaintenanceExecuteCompleted(this, new UB_addMaintenanceExecuteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -299,9 +299,9 @@ namespace ObmeTia {
         
         private void OnUB_updMaintenancePlanOperationCompleted(object arg) {
             // When bh is null the outcome, including any Error, is discarded.
-            if ((this.bh != null)) {
+            if ((this.UB_updMaintenancePlanCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bh(this, new UB_updMaintenancePlanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_updMaintenancePlanCompleted(this, new UB_updMaintenancePlanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -374,9 +374,9 @@ namespace ObmeTia {
         
         private void OnUB_updMaintenanceExecuteOperationCompleted(object arg) {
             // When bi is null the outcome, including any Error, is discarded.
-            if ((this.bi != null)) {
+            if ((this.UB_updMaintenanceExecuteCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bi(this, new UB_updMaintenanceExecuteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_updMaintenanceExecuteCompleted(this, new UB_updMaintenanceExecuteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -427,9 +427,9 @@ namespace ObmeTia {
         
         private void OnUB_delMaintenanceOperationCompleted(object arg) {
             // When bj is null the outcome of the delete, including any Error, is discarded.
-            if ((this.bj != null)) {
+            if ((this.UB_delMaintenanceCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bj(this, new UB_delMaintenanceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_delMaintenanceCompleted(this, new UB_delMaintenanceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -477,9 +477,9 @@ namespace ObmeTia {
         
         private void OnUB_getMaintenanceHistoryOperationCompleted(object arg) {
             // When bk is null the result, including any Error, is discarded.
-            if ((this.bk != null)) {
+            if ((this.UB_getMaintenanceHistoryCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bk(this, new UB_getMaintenanceHistoryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getMaintenanceHistoryCompleted(this, new UB_getMaintenanceHistoryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -528,9 +528,9 @@ namespace ObmeTia {
         
         private void OnUB_getMaintenanceInfoOperationCompleted(object arg) {
             // When bl is null the result, including any Error, is discarded.
-            if ((this.bl != null)) {
+            if ((this.UB_getMaintenanceInfoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bl(this, new UB_getMaintenanceInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getMaintenanceInfoCompleted(this, new UB_getMaintenanceInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -576,9 +576,9 @@ namespace ObmeTia {
         
         private void OnUB_getMaintenancePlantsOperationCompleted(object arg) {
             // When bm is null the result, including any Error, is discarded.
-            if ((this.bm != null)) {
+            if ((this.UB_getMaintenancePlantsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bm(this, new UB_getMaintenancePlantsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getMaintenancePlantsCompleted(this, new UB_getMaintenancePlantsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -629,9 +629,9 @@ namespace ObmeTia {
 
         private void OnUB_tryDeviceConnectionOperationCompleted(object arg) {
             // When bn is null the result, including any Error, is discarded.
-            if ((this.bn != null)) {
+            if ((this.UB_tryDeviceConnectionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bn(this, new UB_tryDeviceConnectionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_tryDeviceConnectionCompleted(this, new UB_tryDeviceConnectionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 

@@ -299,10 +299,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_setPowerNotifyOperationCompleted(object arg) {
-            if ((this.UB_setPowerNotifyCompleted != null)) {
+            if ((this.bs != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // This runs on the context that started the call.
-                this.UB_setPowerNotifyCompleted(this, new UB_setPowerNotifyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bs(this, new UB_setPowerNotifyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -358,10 +358,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_setDriveNotifyOperationCompleted(object arg) {
-            if ((this.UB_setDriveNotifyCompleted != null)) {
+            if ((this.bt != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Without a subscriber, the result is dropped.
-                this.UB_setDriveNotifyCompleted(this, new UB_setDriveNotifyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bt(this, new UB_setDriveNotifyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -416,10 +416,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_setImpactNotifyOperationCompleted(object arg) {
-            if ((this.UB_setImpactNotifyCompleted != null)) {
+            if ((this.bu != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // This runs on the starting context, and only when a handler is subscribed.
-                this.UB_setImpactNotifyCompleted(this, new UB_setImpactNotifyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bu(this, new UB_setImpactNotifyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -476,10 +476,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_setImpactParametersOperationCompleted(object arg) {
-            if ((this.UB_setImpactParametersCompleted != null)) {
+            if ((this.bv != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // A failed call also arrives here, so check Error before reading the result.
-                this.UB_setImpactParametersCompleted(this, new UB_setImpactParametersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bv(this, new UB_setImpactParametersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -535,10 +535,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_setOBDRPMOperationCompleted(object arg) {
-            if ((this.UB_setOBDRPMCompleted != null)) {
+            if ((this.bw != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Without a subscriber, the reply and any error are dropped.
-                this.UB_setOBDRPMCompleted(this, new UB_setOBDRPMCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bw(this, new UB_setOBDRPMCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -594,10 +594,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_setOBDECTOperationCompleted(object arg) {
-            if ((this.UB_setOBDECTCompleted != null)) {
+            if ((this.bx != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // This runs on the context that started the call.
-                this.UB_setOBDECTCompleted(this, new UB_setOBDECTCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bx(this, new UB_setOBDECTCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -651,10 +651,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_setOBDNotifyOperationCompleted(object arg) {
-            if ((this.UB_setOBDNotifyCompleted != null)) {
+            if ((this.bz != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Without a subscriber, the result is discarded.
-                this.UB_setOBDNotifyCompleted(this, new UB_setOBDNotifyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bz(this, new UB_setOBDNotifyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -711,10 +711,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_setPrimaryPhoneOperationCompleted(object arg) {
-            if ((this.UB_setPrimaryPhoneCompleted != null)) {
+            if ((this.ca != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // This runs on the starting context, and only when a handler is subscribed.
-                this.UB_setPrimaryPhoneCompleted(this, new UB_setPrimaryPhoneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ca(this, new UB_setPrimaryPhoneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -730,6 +730,32 @@ namespace ObmeTia {
                         userid,
                         phone});
             // The return value is element 0 of the wrapped reply.
+            return ((UB_SettingObject)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/UB_setSubordinatePhone", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public UB_SettingObject UB_setSubordinatePhone(string servicekey, string proto, string unitid, string userid, string phone) {
+            object[] results = this.Invoke("UB_setSubordinatePhone", new object[] {
+                        servicekey,
+                        proto,
+                        unitid,
+                        userid,
+                        phone});
+            return ((UB_SettingObject)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/UB_setGuestPhone", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public UB_SettingObject UB_setGuestPhone(string servicekey, string proto, string unitid, string userid, string guestindex, string phone, string iclgp) {
+            object[] results = this.Invoke("UB_setGuestPhone", new object[] {
+                        servicekey,
+                        proto,
+                        unitid,
+                        userid,
+                        guestindex,
+                        phone,
+                        iclgp});
             return ((UB_SettingObject)(results[0]));
         }
     }

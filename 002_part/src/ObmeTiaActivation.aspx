@@ -1,0 +1,16 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="ObmeTiaActivation.aspx.cs" Inherits="ObmeTiaActivation" %>
+
+<!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
+
+<html xmlns="http://www.w3.org/1999/xhtml">
+<head runat="server">
+    <title>UBuddy Account Activation</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+    <div>
+        <label id="lblMessage" runat="server"></label>
+    </div>
+    </form>
+</body>
+</html>
