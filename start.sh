@@ -1,5 +1,6 @@
 #!/bin/bash
-# Starts the program on this machine: the service site and the ObmeTia site behind nginx on 127.0.0.1.
+# Starts the program on this machine, all on 127.0.0.1: MariaDB with the schema in db/ loaded anew,
+# the SQL Server stand-in, and the service site and the ObmeTia site behind nginx.
 set -e
 ROOT=$(cd "$(dirname "$0")" && pwd)
 RUN=$ROOT/run
@@ -7,6 +8,17 @@ mkdir -p "$RUN"
 for site in 001_part 002_part 003_part 004_part; do mkdir -p "$ROOT/$site/src/log" "$ROOT/$site/src/err"; done
 export MONO_IOMAP=all
 "$ROOT/stop.sh" >/dev/null 2>&1 || true
+if ! mysqladmin ping >/dev/null 2>&1; then
+    (mysqld_safe --bind-address=127.0.0.1 > "$RUN/mariadb.log" 2>&1 &)
+    for i in $(seq 1 60); do mysqladmin ping >/dev/null 2>&1 && break; sleep 1; done
+fi
+mysql -e "DROP DATABASE IF EXISTS tracking; CREATE DATABASE tracking CHARACTER SET utf8mb4;
+    CREATE USER IF NOT EXISTS tracking@'%' IDENTIFIED BY 'tracking'; GRANT ALL ON tracking.* TO tracking@'%';
+    CREATE USER IF NOT EXISTS tracking@localhost IDENTIFIED BY 'tracking'; GRANT ALL ON tracking.* TO tracking@localhost;"
+for f in "$ROOT"/db/*.sql; do mysql tracking < "$f"; done
+dotnet build -c Release -v q "$ROOT/stubs/SqlServerStandIn/SqlServerStandIn.csproj" > "$RUN/standin-build.log"
+nohup dotnet "$ROOT/stubs/SqlServerStandIn/bin/Release/net10.0/SqlServerStandIn.dll" --port 1433 \
+    > "$RUN/sqlserver-standin.log" 2>&1 & echo $! > "$RUN/sqlserver-standin.pid"
 nohup fastcgi-mono-server4 /applications=/:"$ROOT/001_part/src" /socket=tcp:127.0.0.1:9180 \
     > "$RUN/service-site.log" 2>&1 & echo $! > "$RUN/service-site.pid"
 nohup fastcgi-mono-server4 /applications=/:"$ROOT" /socket=tcp:127.0.0.1:9181 \

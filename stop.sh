@@ -5,4 +5,5 @@ RUN=$(cd "$(dirname "$0")" && pwd)/run
 for f in "$RUN"/*.pid; do
     [ -f "$f" ] && kill "$(cat "$f")" 2>/dev/null && rm -f "$f"
 done
+mysqladmin shutdown 2>/dev/null
 exit 0
