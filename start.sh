@@ -1,10 +1,10 @@
 #!/bin/bash
 # Starts the program on this machine, all on 127.0.0.1: MariaDB with the schema in db/ loaded anew,
-# the SQL Server stand-in, and the service site and the ObmeTia site behind nginx.
+# the SQL Server stand-in, the push relay stand-in, and the service site and the ObmeTia site behind nginx.
 set -e
 ROOT=$(cd "$(dirname "$0")" && pwd)
 RUN=$ROOT/run
-mkdir -p "$RUN"
+mkdir -p "$RUN" /tmp/tracking-mail
 for site in 001_part 002_part 003_part 004_part; do mkdir -p "$ROOT/$site/src/log" "$ROOT/$site/src/err"; done
 export MONO_IOMAP=all
 "$ROOT/stop.sh" >/dev/null 2>&1 || true
@@ -19,6 +19,9 @@ for f in "$ROOT"/db/*.sql; do mysql tracking < "$f"; done
 dotnet build -c Release -v q "$ROOT/stubs/SqlServerStandIn/SqlServerStandIn.csproj" > "$RUN/standin-build.log"
 nohup dotnet "$ROOT/stubs/SqlServerStandIn/bin/Release/net10.0/SqlServerStandIn.dll" --port 1433 \
     > "$RUN/sqlserver-standin.log" 2>&1 & echo $! > "$RUN/sqlserver-standin.pid"
+dotnet build -c Release -v q "$ROOT/stubs/PushRelay/PushRelay.csproj" > "$RUN/pushrelay-build.log"
+nohup dotnet "$ROOT/stubs/PushRelay/bin/Release/net10.0/PushRelay.dll" --port 8182 \
+    > "$RUN/push-relay.log" 2>&1 & echo $! > "$RUN/push-relay.pid"
 nohup fastcgi-mono-server4 /applications=/:"$ROOT/001_part/src" /socket=tcp:127.0.0.1:9180 \
     > "$RUN/service-site.log" 2>&1 & echo $! > "$RUN/service-site.pid"
 nohup fastcgi-mono-server4 /applications=/:"$ROOT" /socket=tcp:127.0.0.1:9181 \

@@ -24,7 +24,7 @@ public class myHttpStatus
 }
 public class myPushServiceInfo
 {
-    public string serviceURL = "http://push.example/gcmserver.ashx";
+    public string serviceURL = System.Configuration.ConfigurationManager.AppSettings["PushServiceURL"] ?? "http://push.example/gcmserver.ashx";
     public string serviceSenderID = "YOUR_SENDER_ID";
 
     public myPushServiceInfo()
@@ -445,9 +445,6 @@ class GCM
             {
                 return rt;
             }
-            // The shared g_dbcon is opened and then disposed in the finally block. After one call
-            // it cannot be reopened, so every later call on this object gets an exception message
-            // back.
             SqlConnection sqlcon = g_dbcon;
             SqlDataReader sqry;
             string sqlstr;
@@ -487,12 +484,14 @@ class GCM
                         sqry = sqlcmd.ExecuteReader();
                         if (sqry != null)
                         {
-                            while (sqry.Read())
+                            DataTable regs = new DataTable();
+                            regs.Load(sqry);
+                            foreach (DataRow reg in regs.Rows)
                             {
-                                notifyregid = sqry["PK_NotifyRegID"].ToString();
-                                sqry["ServiceType"].ToString();
-                                usid = sqry["SenderID"].ToString();
-                                clientregid=sqry["ClientRegID"].ToString();
+                                notifyregid = reg["PK_NotifyRegID"].ToString();
+                                reg["ServiceType"].ToString();
+                                usid = reg["SenderID"].ToString();
+                                clientregid=reg["ClientRegID"].ToString();
                                 message=title + ":"+ ticker;
                                 localref = poslogid.ToString();
                                 // Each send records the log id in the title parameter and the
@@ -511,9 +510,6 @@ class GCM
                                 tableData = tableData + ", @reqstr";
                                 sqlstr = "INSERT INTO [UB_PushNotifyLog] (" + tableFlds + ") VALUES(" + tableData + ");";
                                 sqlstr += "SELECT SCOPE_IDENTITY();";
-                                // This insert runs while the device reader is still open on the
-                                // same connection. Without MARS in the connection string it
-                                // throws, and the whole call returns the error text.
                                 sqlcmd2 = new SqlCommand(sqlstr, sqlcon);
                                 sqlcmd2.Parameters.AddWithValue("@poslogid", poslogid);
                                 sqlcmd2.Parameters.AddWithValue("@notifyregid", notifyregid);
@@ -534,7 +530,7 @@ class GCM
             {
                 if (sqlcon != null)
                 {
-                    sqlcon.Dispose();
+                    sqlcon.Close();
                 }
             }            
         }
@@ -570,8 +566,6 @@ class GCM
             {
                 if (poslogid != "")
                 {
-                    // addPushNotify disposes g_dbcon before returning, so the Open below fails on
-                    // this same object.
                     notifylogIDs = addPushNotify(poslogid);
                 }
             }
@@ -605,18 +599,15 @@ class GCM
                     SqlDataReader sqry = sqlcmd.ExecuteReader();
                     if (sqry != null)
                     {
-                        while (sqry.Read())
+                        DataTable logs = new DataTable();
+                        logs.Load(sqry);
+                        foreach (DataRow row in logs.Rows)
                         {
-                            if (sqry["reqString"] != DBNull.Value)
+                            if (row["reqString"] != DBNull.Value)
                             {
-                                reqstr = sqry["reqString"].ToString();
-                                string notifyregid = sqry["FK_NotifyRegID"].ToString();
-                                string pushlogid = sqry["PK_PushLogID"].ToString();
-                                // The reader is closed right after the first row with a stored
-                                // request, so only that one log row is sent per call. The next
-                                // Read on the closed reader throws, which replaces the result
-                                // string with the exception message.
-                                sqry.Close();
+                                reqstr = row["reqString"].ToString();
+                                string notifyregid = row["FK_NotifyRegID"].ToString();
+                                string pushlogid = row["PK_PushLogID"].ToString();
                                 if (reqstr != "")
                                 {
                                     gcmres = doHttpRequestGET(reqstr);

@@ -309,7 +309,7 @@ public class ObmeTiaHandler
                         body += "<br /><br />Thank you, <br /><br /> Northwind Telematics Co.";
                         mm.Body = body;
                         mm.IsBodyHtml = true;
-                        SmtpClient smtp = new SmtpClient("192.168.1.2");
+                        SmtpClient smtp = newSmtpClient("192.168.1.2");
                         smtp.Send(mm);
                     }
 
@@ -597,6 +597,20 @@ public class ObmeTiaHandler
         return result;
     }
 
+    // Mono's SmtpClient does not take deliveryMethod and specifiedPickupDirectory from the settings
+    // (system.net/mailSettings/smtp) as .NET does; they are applied here.
+    private static SmtpClient newSmtpClient(string host)
+    {
+        SmtpClient smtp = new SmtpClient(host);
+        System.Net.Configuration.SmtpSection cfg = ConfigurationManager.GetSection("system.net/mailSettings/smtp") as System.Net.Configuration.SmtpSection;
+        if (cfg != null && cfg.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+        {
+            smtp.DeliveryMethod = cfg.DeliveryMethod;
+            smtp.PickupDirectoryLocation = cfg.SpecifiedPickupDirectory.PickupDirectoryLocation;
+        }
+        return smtp;
+    }
+
     private string sendActivationEmail(string pk_userID, string username, string email)
     {
         string retstring = "";
@@ -620,16 +634,15 @@ public class ObmeTiaHandler
                     {
                         mm.Subject = "UBuddy Account Activation - UCAN 好伙伴帳戶啟用";
                         string strpara = "<a href='http://app.tracker.example/UBaudiWebService/ObmeTia.aspx?account=" + username.Trim()+"&activation="+activationCode+"'>";
+                        string url = System.Configuration.ConfigurationManager.AppSettings["AccountActiveURL"];
+                        if (url != null && url != "")
+                        {
+                            strpara = "<a href='" + url + activationCode + "&account=" + username.Trim() + "'>";
+                        }
                         string body = "Hello, " + username.Trim();
                         body = body + "<br />您好, " + username.Trim();
                         body = body + "<br /><br />Please " + strpara + "Click Here </a> to activate your account";
                         body = body + "<br />請 " + strpara + "點按此 </a> 以啟用您的帳戶";
-
-                        string url = System.Configuration.ConfigurationManager.AppSettings["AccountActiveURL"];
-                        if (url != null && url != "")
-                        {
-                            strpara = url + activationCode;
-                        }
 
                         body = body + "<br /><br />Or enter this activation code: <u>" + activekey + "</u> in UBuddy Account Activation Page";
                         body = body + "<br />或將此啟用碼: <u>" + activekey + "</u> 於 UCAN 好夥伴之帳戶啟用頁中輸入啟用之";
@@ -644,7 +657,7 @@ public class ObmeTiaHandler
                         
                         mm.Body = body;
                         mm.IsBodyHtml = true;
-                        SmtpClient smtp = new SmtpClient("192.168.1.2");
+                        SmtpClient smtp = newSmtpClient("192.168.1.2");
                         smtp.Send(mm);
                         g_logu.log("sendActivationEmail|" + email);
                     }
@@ -993,7 +1006,7 @@ public class ObmeTiaHandler
 
             ObmeTia.UB_ManageObject mngObj = null;
 
-            if (username != "" && activekey != "")
+            if (!string.IsNullOrEmpty(username) && !string.IsNullOrEmpty(activekey))
             {
                 mngObj = obj.UB_checkUserActivation(svrid, "2", username, activekey);
             }

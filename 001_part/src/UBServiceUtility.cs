@@ -4299,7 +4299,24 @@ public class UBServiceUtility
     private ub_CommandItem[] packCommandItems(System.Data.DataTable dt)
     {
         ub_CommandItem[] uci = null;
-
+        uci = new ub_CommandItem[dt.Rows.Count];
+        for (int i = 0; i < dt.Rows.Count; i++)
+        {
+            System.Data.DataRow dr = dt.Rows[i];
+            uci[i] = new ub_CommandItem();
+            uci[i].commandid = dr["PK_CommandItemID"].ToString();
+            uci[i].commandseq = dr["CommandSeq"].ToString();
+            uci[i].commandname = dr["CommandName"].ToString();
+            uci[i].content = dr["Content"].ToString();
+            uci[i].tempoutid = dr["TempOutID"].ToString();
+            uci[i].historyoutid = dr["HistoryOutID"].ToString();
+            uci[i].utc_create = dr["UTC_Create"].ToString();
+            uci[i].utc_send = dr["UTC_Send"].ToString();
+            uci[i].utc_expired = dr["UTC_Expired"].ToString();
+            uci[i].utc_close = dr["UTC_Close"].ToString();
+            uci[i].success = dr["Success"].ToString();
+            uci[i].status = dr["Status"].ToString();
+        }
         return uci;
     }
     private ub_DeviceSettings uploadDeviceSetting(string unitid, string userid, string jobname, string jobnote,
@@ -4398,11 +4415,11 @@ public class UBServiceUtility
                         idx = idx + 1;
                         if (short.Parse(waitmin) > 0)
                         {
-                            addCommandItem(jobid, userid, idx.ToString(), "ICLGPCFG", "AT$ICLGPCFG=" + par1, waitmin);
+                            addCommandItem(jobid, userid, idx.ToString(), "ICLGPCFG", cmdstr, waitmin);
                         }
                         else
                         {
-                            addCommandItem(jobid, userid, idx.ToString(), "ICLGPCFG", "AT$ICLGPCFG=" + par1);
+                            addCommandItem(jobid, userid, idx.ToString(), "ICLGPCFG", cmdstr);
                         }
                     }
                 }
