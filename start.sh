@@ -9,6 +9,7 @@ for site in 001_part 002_part 003_part 004_part; do mkdir -p "$ROOT/$site/src/lo
 export MONO_IOMAP=all
 "$ROOT/stop.sh" >/dev/null 2>&1 || true
 if ! mysqladmin ping >/dev/null 2>&1; then
+    mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld
     (mysqld_safe --bind-address=127.0.0.1 > "$RUN/mariadb.log" 2>&1 &)
     for i in $(seq 1 60); do mysqladmin ping >/dev/null 2>&1 && break; sleep 1; done
 fi

@@ -1,6 +1,9 @@
 using System.Net.Http;
 using System.Xml.Linq;
 
+// The sites' error log (LogUtility.err) fails when two requests write it at once: one request at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>The running sites, as start.sh serves them.</summary>
 public static class Sites
 {
