@@ -104,18 +104,6 @@ SELECT j.PK_JobID, j.FK_UnitID, j.FK_UserID, j.JobName, j.JobNote, j.JobStatus, 
 
 DELIMITER $$
 
--- 1 when the unit exists and the user is its object's owner or one of its users, else 0.
-DROP FUNCTION IF EXISTS ubx_unitUserOK $$
-CREATE FUNCTION ubx_unitUserOK(p_unitid INT, p_userid INT) RETURNS INT
-READS SQL DATA
-BEGIN
-    RETURN EXISTS (SELECT 1 FROM UB_Object o
-                    WHERE o.FK_UnitID = p_unitid
-                      AND (o.FK_OwnerID = p_userid
-                           OR EXISTS (SELECT 1 FROM UB_ObjectUser u
-                                       WHERE u.FK_ObjectID = o.PK_ObjectID AND u.FK_UserID = p_userid)));
-END $$
-
 -- Marks the unit's waiting or sent jobs and items whose time has run out as TIMEOUT (4).
 DROP PROCEDURE IF EXISTS ubx_expireCommandJobs $$
 CREATE PROCEDURE ubx_expireCommandJobs(IN p_unitid INT)
@@ -164,7 +152,7 @@ CREATE PROCEDURE ubx_saveZone(IN p_userid INT, IN p_unitid INT, INOUT p_zoneid I
                               IN p_reportmode INT, IN p_zonetype VARCHAR(10), OUT p_pk INT, OUT p_code INT)
 BEGIN
     SET p_pk = NULL, p_code = 1013;
-    IF ubx_unitUserOK(p_unitid, p_userid) = 1 THEN
+    IF ubf_userSeesUnit(p_userid, p_unitid) = 1 THEN
         IF IFNULL(p_zoneid, 0) <= 0 THEN
             SELECT IFNULL(MAX(ZoneID), 0) + 1 INTO p_zoneid FROM UB_ZoneInfo WHERE FK_UnitID = p_unitid;
         END IF;
@@ -286,7 +274,7 @@ CREATE PROCEDURE ubp2_addCommandJob(IN p_unitid INT, IN p_userid INT, IN p_jobna
 BEGIN
     DECLARE v_jobid INT DEFAULT 0;
     DECLARE v_wait INT DEFAULT IF(IFNULL(p_waitmin, 0) > 0, p_waitmin, 1440);
-    IF ubx_unitUserOK(p_unitid, p_userid) = 1 THEN
+    IF ubf_userSeesUnit(p_userid, p_unitid) = 1 THEN
         INSERT INTO UB_CommandJob (FK_UnitID, FK_UserID, JobName, JobNote, JobStatus, Channel_Send, WaitMin,
                                    UTC_Create, UTC_Expired)
         VALUES (p_unitid, p_userid, IFNULL(p_jobname, ''), IFNULL(p_jobnote, ''), 0, IFNULL(p_channel, 1), v_wait,
@@ -335,7 +323,7 @@ DROP PROCEDURE IF EXISTS ubp2_uploadUnitZones $$
 CREATE PROCEDURE ubp2_uploadUnitZones(IN p_unitid INT, IN p_userid INT)
 BEGIN
     DECLARE v_jobid INT DEFAULT 0;
-    IF ubx_unitUserOK(p_unitid, p_userid) = 1 AND EXISTS (SELECT 1 FROM UB_ZoneInfo WHERE FK_UnitID = p_unitid) THEN
+    IF ubf_userSeesUnit(p_userid, p_unitid) = 1 AND EXISTS (SELECT 1 FROM UB_ZoneInfo WHERE FK_UnitID = p_unitid) THEN
         CALL ubx_expireCommandJobs(p_unitid);
         UPDATE UB_CommandItem i JOIN UB_CommandJob j ON j.PK_JobID = i.FK_JobID
            SET i.Status = 9, i.UTC_Close = UTC_TIMESTAMP()

@@ -98,7 +98,7 @@ CREATE TABLE IF NOT EXISTS UB_MessageRead (
 
 DELIMITER $$
 
--- 1 when the user owns the unit's object or uses it as a guest, else 0.
+-- 1 when the user owns the unit's object or uses it as a guest, else 0 (also for zones and jobs).
 DROP FUNCTION IF EXISTS ubf_userSeesUnit $$
 CREATE FUNCTION ubf_userSeesUnit(p_userid INT, p_unitid INT) RETURNS INT
 READS SQL DATA
