@@ -69,7 +69,7 @@ public class SettingsTests
     public void DriveNotifyIsStoredAndQueued()
     {
         var (user, unit) = NewUnit();
-        Assert.Equal("IGNEN_ENABLE:AT$IGNEN=1,3|SAVE", Set(unit, user, "setDriveNotify", "DriveNotify", "1,3", ("option", "1")));
+        Assert.Equal("IGNEN_DISABLE:AT$IGNEN=0,3|SAVE", Set(unit, user, "setDriveNotify", "DriveNotify", "0,3", ("option", "0")));
     }
 
     [Fact]

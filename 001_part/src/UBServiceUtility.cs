@@ -3786,7 +3786,7 @@ public class UBServiceUtility
             string waitmin = "0";
             string par1 = "IGNEN";
             string par2 = "";//command key
-            string par3 = "1";
+            string par3 = option;
             string par4 = action;
             string par5 = "";
             string par6 = "";
