@@ -145,7 +145,7 @@ END $$
 --   2  change the password (password must match; an empty password resets it: the mailed new one)
 --   3  change the e-mail (to be activated again)
 --  11  by userrole: guest -> become a guest by sharecode; owner -> register the device
---  -1  delete the user
+--  -1  delete the user (password must match)
 -- -> ErrCode, PK_UserID
 DROP PROCEDURE IF EXISTS ubp2_setUserInfo $$
 CREATE PROCEDURE ubp2_setUserInfo(
@@ -255,8 +255,12 @@ proc: BEGIN
             SET v_err = 1011;
         END IF;
     WHEN -1 THEN
-        DELETE FROM UB_User WHERE PK_UserID = v_userid;  -- its group, guest links and activation go with it
-        SET v_err = 2013;
+        IF v_hash <> ubf_passwordHash(p_password) THEN
+            SET v_err = 2017;
+        ELSE
+            DELETE FROM UB_User WHERE PK_UserID = v_userid;  -- its group, guest links and activation go with it
+            SET v_err = 2013;
+        END IF;
     ELSE
         SET v_err = 1011;
     END CASE;

@@ -88,7 +88,9 @@ public class AccountTests
         Assert.Equal("1", V(Soap("UB_updUserRegShareCode", ("userid", id), ("loginname", name), ("sharecode", share)), "succ"));
         Assert.Equal(owner, V(Soap("UB_getUserGuest", ("userid", id)), "groupInfo", "ownerinfo", "userid"));
 
-        var del = Soap("UB_delUserInfo", ("userid", id), ("loginname", name), ("oldpassword", ""), ("newpassword", ""));
+        var refused = Soap("UB_delUserInfo", ("userid", id), ("loginname", name), ("oldpassword", "bad"), ("newpassword", ""));
+        Assert.Equal("0|2017", V(refused, "succ") + "|" + V(refused, "errinfo", "errcode"));
+        var del = Soap("UB_delUserInfo", ("userid", id), ("loginname", name), ("oldpassword", "pw'1"), ("newpassword", ""));
         Assert.Equal("1|2013", V(del, "succ") + "|" + V(del, "errinfo", "errcode"));
         Assert.Equal(0, (int)H("verifyLogin", "username", name, "password", "pw'1")["succ"]);
     }

@@ -51,7 +51,13 @@ public class ActivationTests
         var (_, key) = Activation(Mail(email));
         var wrong = H("activateAccount", "username", name, "activekey", key == "000000" ? "000001" : "000000");
         Assert.Equal("0|1013", wrong["succ"] + "|" + wrong["errinfo"]["errcode"]);
-        Assert.Equal("{\"succ\":0, \"errinfo\":{\"errcode\":\"-1999\",\"message\":\"\"}}", Sites.Get(Sites.Handler + "?method=activateAccount&username=" + name));
+        var missing = H("activateAccount", "username", name);
+        Assert.Equal(0, (int)missing["succ"]);
+        Assert.Null(missing["errinfo"]);
+        long before = Sites.DbConnections();
+        for (int i = 0; i < 20; i++)
+            H("activateAccount", "username", name, "activekey", key == "000000" ? "000001" : "000000");
+        Assert.True(Sites.DbConnections() - before <= 2, "connections left open");
         var ok = H("activateAccount", "username", name, "activekey", key);
         Assert.Equal("1|1|" + name, ok["succ"] + "|" + ok["userVerifedInfo"]["emailverify"] + "|" + ok["userVerifedInfo"]["useraccount"]);
     }
@@ -73,8 +79,8 @@ public class ActivationTests
     {
         var (name, email) = Register("addUserAsNormal", "timeZone", "0");
         Assert.Equal(1, (int)H("sendPassword", "username", name)["succ"]);
-        Assert.Equal(1, (int)H("getUserID", "username", name)["succ"]);
-        string pwd = Regex.Match(Mail(email, 3), "Password = (\\w+)").Groups[1].Value;
+        Assert.Equal(1, (int)H("getUserID", "username", name)["succ"]); // reads the id: no new password, no mail
+        string pwd = Regex.Match(Mail(email, 2), "Password = (\\w+)").Groups[1].Value;
         Assert.Equal(1, (int)H("verifyLogin", "username", name, "password", pwd)["succ"]);
         Assert.Equal(0, (int)H("verifyLogin", "username", name, "password", "pw")["succ"]);
         Assert.Equal("1013", H("sendPassword", "username", "no" + name)["errinfo"]["errcode"].ToString());

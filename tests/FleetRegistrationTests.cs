@@ -108,6 +108,22 @@ public class FleetRegistrationTests
         Assert.Equal(new[] { Url(tag, "adv1.jpg"), Url(tag, "adv2.jpg") }, Adverts(code));
     }
 
+    [Fact]
+    public void RepeatedCallsGiveBackTheirDatabaseConnections()
+    {
+        string tag = Tag();
+        long globalid = NewService(tag);
+        string code = Code(Register(globalid, tag, ""));
+        long before = Sites.DbConnections();
+        for (int i = 0; i < 10; i++)
+        {
+            Register(globalid, tag, "");
+            Assert.Equal("1", V(Sites.Call(Asmx, "getFMServiceInfo", ("regcode", code)), "succ"));
+            Sites.Call(Asmx, "getFMAdvertiseInfo", ("regcode", code));
+        }
+        Assert.True(Sites.DbConnections() - before <= 2, "connections left open");
+    }
+
     static string Tag() => Guid.NewGuid().ToString("N").Substring(0, 10);
 
     static string Url(string tag, string file) => "http://fleet" + tag + ".example/" + file;

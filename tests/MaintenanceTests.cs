@@ -31,8 +31,9 @@ public class MaintenanceTests
         Assert.Equal("Garage A", S(rec["executeplant"]));
         Assert.Equal("120.50", S(rec["executecost"]));
         var upd = H("updMaintenanceExecute", "userid", user, "objectid", obj, "maintid", S(rec["pkmaintid"]), "maintjob", "Tyres",
-            "exemileage", "15100", "exedate", InTenDays, "exenote", "four", "execost", "99", "execurrency", "EUR", "exeplant", "Garage B");
+            "exemileage", "15100", "exedate", InTenDays, "exenote", "four, driver's side first", "execost", "99", "execurrency", "EUR", "exeplant", "Garage B");
         Assert.Equal("Garage B", S(upd["maintenanceInfo"]["executeplant"]));
+        Assert.Equal("four, driver's side first", S(upd["maintenanceInfo"]["executenotes"]));
         Assert.Equal("15100", S(upd["maintenanceInfo"]["executmileage"]));
     }
 

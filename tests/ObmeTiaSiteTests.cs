@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Xunit;
 
 public class ObmeTiaSiteTests
@@ -13,6 +15,16 @@ public class ObmeTiaSiteTests
     {
         Assert.Equal("{\"succ\":0,\"message\":\"invalid method\"}", Sites.Get(Sites.Handler + "?method=noSuchMethod"));
         Assert.Equal("{\"succ\":0,\"message\":\"invalid method\"}", Sites.Get(Sites.Handler));
+    }
+
+    [Fact]
+    public void RequestLogMasksPasswords()
+    {
+        string tag = Guid.NewGuid().ToString("N");
+        Sites.Get(Sites.Handler + "?method=verifyLogin&username=u" + tag + "&password=p" + tag);
+        string log = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "../../../../004_part/src/log", DateTime.Now.ToString("yyyyMMdd") + ".log"));
+        Assert.Contains("method=verifyLogin&username=u" + tag + "&password=***", log);
+        Assert.DoesNotContain("p" + tag, log);
     }
 
     [Fact]

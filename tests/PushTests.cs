@@ -67,8 +67,9 @@ public class PushTests
         Assert.Contains("\"success\":0", Text("l.resString " + ok + $"'b{tag}'"));
         Assert.Contains("InvalidRegistration", Text("l.resString " + ok + $"'b{tag}'"));
 
-        long second = Event(unit, "Zone exit");
+        long second = Event(unit, "Zone exit & entry");
         Assert.Equal("200:OK;200:OK;", Push(3, second, "").Element(Sites.Ns + "pushstatus").Value);
+        Assert.Contains(":Zone exit & entry\"}", Text("l.resString " + ok.Replace($"= {pos} ", $"= {second} ") + $"'a{tag}'"));
         Assert.Equal(2L, Scalar($"SELECT COUNT(*) FROM UB_PushNotifyLog WHERE FK_PositionLogID = {second} AND UTC_Notify IS NOT NULL"));
 
         Assert.Equal(1, (int)H("setPushNotifyRead", "userid", user, "unitid", unit, "poslogid", pos.ToString())["succ"]);

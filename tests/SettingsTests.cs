@@ -73,6 +73,32 @@ public class SettingsTests
     }
 
     [Fact]
+    public void NotifySettersSendTheDefaultActionOfTheProtocol()
+    {
+        var (user, unit) = NewUnit();
+        string Notify(string method, string part) => Job(Sites.Call("UBDService.asmx", method, ("servicekey", "ST_UB"), ("proto", "4"), ("unitid", unit),
+            ("userid", user), ("option", "1")).Element(Sites.Ns + "deviceSettings").Element(Sites.Ns + part).Element(Sites.Ns + "cmditemid").Value, true);
+        Defaults("2"); // PET devices' (protocol 4) default action, the last parameter of each command
+        try
+        {
+            Assert.Equal("POWEREN_ENABLE:AT$POWEREN=1,1,2|AT$BBCTRL=1|SAVE", Notify("UB_setPowerNotify", "PowerNotify"));
+            Assert.Equal("IMPEN_ENABLE:AT$IMPEN=1,2|SAVE", Notify("UB_setImpactNotify", "ImpactNotify"));
+            Assert.Equal("IGNEN_ENABLE:AT$IGNEN=1,2|SAVE", Notify("UB_setDriveNotify", "DriveNotify"));
+        }
+        finally { Defaults("3"); }
+    }
+
+    static void Defaults(string action)
+    {
+        using var con = new MySqlConnection(Db);
+        con.Open();
+        var cmd = new MySqlCommand("UPDATE UB_DefaultSetting SET DefaultValue = @v WHERE FK_ProtocolID = 4 AND ((CommandName IN ('IMPEN', 'IGNEN') AND ParSeq = 2)"
+            + " OR (CommandName = 'POWEREN' AND ParSeq = 3))", con);
+        cmd.Parameters.AddWithValue("@v", action);
+        cmd.ExecuteNonQuery();
+    }
+
+    [Fact]
     public void ObdSettingsAreStoredAndQueued()
     {
         var (user, unit) = NewUnit();
@@ -97,9 +123,11 @@ public class SettingsTests
         var add = H("addGuestPhone", ("unitid", unit), ("userid", user), ("phone", "0955111222"));
         Assert.Equal("1=0955111222,4=0,5=0,6=0", Guests(add));
         Assert.Equal("ICL,1:AT$ICL=1,0955111222|AT$ICLGPCFG=254,0|SAVE", Job((string)add["deviceSettings"]["Guests"][0]["cmditemid"], true));
-        Assert.Equal("1=0955111222,2=0955333444,4=0,5=0,6=0", Guests(H("addGuestPhone", ("unitid", unit), ("userid", user), ("phone", "0955333444"))));
+        var second = H("addGuestPhone", ("unitid", unit), ("userid", user), ("phone", "0955333444"), ("iclgp", "1,1"));
+        Assert.Equal("1=0955111222,2=0955333444,4=0,5=0,6=0", Guests(second));
+        Assert.Equal("ICL,2:AT$ICL=2,0955333444|AT$ICLGPCFG=254,2|SAVE", Job((string)second["deviceSettings"]["Guests"][1]["cmditemid"], true)); // guest 2 on: bit 1
         var del = H("delGuestPhone", ("unitid", unit), ("userid", user), ("index", "1"));
         Assert.Equal("1=0,2=0955333444,4=0,5=0,6=0", Guests(del));
-        Assert.Equal("ICL,1:AT$ICL=1,0|AT$ICLGPCFG=254,0|SAVE", Job((string)del["deviceSettings"]["Guests"][0]["cmditemid"], true));
+        Assert.Equal("ICL,1:AT$ICL=1,0|AT$ICLGPCFG=254,2|SAVE", Job((string)del["deviceSettings"]["Guests"][0]["cmditemid"], true));
     }
 }

@@ -16,6 +16,16 @@ public static class Sites
 
     public static string Get(string url) => client.GetStringAsync(url).Result;
 
+    /// <summary>MariaDB's open connections: the SQL Server stand-in holds one for each open SqlClient connection.</summary>
+    public static long DbConnections()
+    {
+        using var con = new MySqlConnector.MySqlConnection("Server=127.0.0.1;User ID=tracking;Password=tracking;Database=tracking");
+        con.Open();
+        using var r = new MySqlConnector.MySqlCommand("SHOW STATUS LIKE 'Threads_connected'", con).ExecuteReader();
+        r.Read();
+        return long.Parse(r.GetString(1));
+    }
+
     /// <summary>Calls a web method over HttpGet and returns its XML reply.</summary>
     public static XElement Call(string asmx, string method, params (string, string)[] args)
     {

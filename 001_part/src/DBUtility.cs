@@ -62,6 +62,7 @@ public class DBUtility
             sqlstr = "Select CASE WHEN "+csname+" is Null THEN  ConnectionString_SQL ELSE  " +csname+" END AS ConnectionString_SQL  From XDB Where company='"+company.Replace("'", "''")+"'";
             SqlDataReader sqry = null;
             sqry = getDataReader(sqlstr, sqlcon, dbitem.XDB,false);
+            sqlcon = g_sqlcon;
             if (sqry != null)
             {
                 while (sqry.Read())
@@ -86,8 +87,7 @@ public class DBUtility
         }
         finally
         {
-            // getDataReader opens its own connection, so closing this one leaves that reader and
-            // its connection open.
+            // getDataReader opens its own connection (left in g_sqlcon); closing it closes the reader too.
             closeDBConnection(sqlcon);
         }
         return rt;
@@ -165,9 +165,9 @@ public class DBUtility
         }
     }
     /*------------------------------------------------------------------------------------------------*/
-    public SqlDataReader getDataReader(string sqlstr, SqlConnection sqlcon)
+    public SqlDataReader getDataReader(string sqlstr, SqlConnection sqlcon, params SqlParameter[] pars)
     {
-        return getDataReader(sqlstr, sqlcon, dbitem.FWResource);
+        return getDataReader(sqlstr, sqlcon, dbitem.FWResource, true, pars);
     }
     public SqlDataReader getDataReader(string sqlstr, SqlConnection sqlcon, dbitem dbitem)
     {
@@ -178,7 +178,7 @@ public class DBUtility
     /// connection is left in g_sqlcon, and the caller must close it after reading. With dolog
     /// false, the SQL is written only when an error is logged.
     /// </summary>
-    public SqlDataReader getDataReader(string sqlstr, SqlConnection sqlcon, dbitem dbitem,bool dolog)
+    public SqlDataReader getDataReader(string sqlstr, SqlConnection sqlcon, dbitem dbitem,bool dolog, params SqlParameter[] pars)
     {
         SqlDataReader rt;
         SqlCommand sqlcmd;
@@ -209,6 +209,7 @@ public class DBUtility
                     sqlcon.Open();
                 }
                 sqlcmd = new SqlCommand(sqlstr, sqlcon);
+                sqlcmd.Parameters.AddRange(pars);
                 rt = sqlcmd.ExecuteReader();
             }
         }
@@ -235,7 +236,7 @@ public class DBUtility
     /// Unlike getDataReader, a passed connection is reused rather than replaced. The connection is
     /// closed after Fill. The result is null when no connection can be made or on error.
     /// </summary>
-    public DataSet getDataSet(string sqlstr, SqlConnection sqlcon, dbitem dbitem, bool dolog)
+    public DataSet getDataSet(string sqlstr, SqlConnection sqlcon, dbitem dbitem, bool dolog, params SqlParameter[] pars)
     {
         DataSet rt = new DataSet();
         SqlCommand sqlcmd;
@@ -261,6 +262,7 @@ public class DBUtility
                     sqlcon.Open();
                 }
                 sqlcmd = new SqlCommand(sqlstr, sqlcon);
+                sqlcmd.Parameters.AddRange(pars);
                 sqadap = new SqlDataAdapter(sqlcmd);
                 sqadap.Fill(rt);
                 sqlcon.Close();
@@ -277,13 +279,15 @@ public class DBUtility
             }
             g_logu.err(logstr);
             rt = null;
+            if (sqlcon != null)
+                sqlcon.Close();
         }
         g_sqlcon = sqlcon;
         return rt;
     }
-     public DataSet getDataSet(string sqlstr,SqlConnection sqlcon)
+     public DataSet getDataSet(string sqlstr,SqlConnection sqlcon, params SqlParameter[] pars)
      {
-         return getDataSet(sqlstr, sqlcon,dbitem.FWResource);
+         return getDataSet(sqlstr, sqlcon, dbitem.FWResource, true, pars);
      }
      public DataSet getDataSet(string sqlstr)
      {

@@ -410,9 +410,7 @@ class GCM
             senderid = psInfo.serviceSenderID;
         }
         poststr = "cmd=sendByProject&project={0}&regID={1}&message={2}&title={3}&ticker={4}";
-        // The values are inserted without URL encoding, so an '&' or '=' inside message, title or
-        // ticker changes the form fields.
-        poststr = string.Format(poststr, senderid, regid, message, title, ticker);
+        poststr = string.Format(poststr, System.Web.HttpUtility.UrlEncode(senderid), System.Web.HttpUtility.UrlEncode(regid), System.Web.HttpUtility.UrlEncode(message), System.Web.HttpUtility.UrlEncode(title), System.Web.HttpUtility.UrlEncode(ticker));
         myHttpStatus rt = new myHttpStatus();
         rt = doHttpRequestPOST(url,poststr);
         return rt;
@@ -502,7 +500,7 @@ class GCM
                                 psInfo = new myPushServiceInfo();
                                 url=psInfo.serviceURL;
                                 poststr = "cmd=sendByProject&project={0}&regID={1}&message={2}&title={3}&ticker={4}";
-                                reqstr = url+"?"+ string.Format(poststr, usid,clientregid,message,localref,ref_dt);
+                                reqstr = url+"?"+ string.Format(poststr, System.Web.HttpUtility.UrlEncode(usid), System.Web.HttpUtility.UrlEncode(clientregid), System.Web.HttpUtility.UrlEncode(message), System.Web.HttpUtility.UrlEncode(localref), System.Web.HttpUtility.UrlEncode(ref_dt));
                                 tableFlds = "FK_PositionLogID,FK_NotifyRegID,UTC_Insert,reqString";
                                 tableData = "@poslogid";
                                 tableData = tableData + ", @notifyregid";

@@ -55,6 +55,7 @@ public class FWGServiceUtility
                     }
                 }
             }
+            g_dbu.closeDBConnection(g_dbu.g_sqlcon);
         }
         return regcode;
     }
@@ -102,6 +103,7 @@ public class FWGServiceUtility
                     break;
                 }
             }
+            g_dbu.closeDBConnection(g_dbu.g_sqlcon);
         }
         return fmreginfo;
     }
@@ -157,6 +159,7 @@ public class FWGServiceUtility
                     }
                 }
             }
+            g_dbu.closeDBConnection(g_dbu.g_sqlcon);
         }
         return fmservice;
     }
@@ -176,7 +179,7 @@ public class FWGServiceUtility
                 if (dr.HasRows)
                 {
                     AdvertiseInfo[] a = new AdvertiseInfo[6];
-                    while (dr.Read())
+                    while (i < a.Length && dr.Read())
                     {
                         a[i] = new AdvertiseInfo();
                         a[i].imgurl = dr["AdvImg"].ToString();
@@ -192,7 +195,7 @@ public class FWGServiceUtility
                     }
                 }
             }
-            g_dbu.closeDBConnection(g_sqlcon);
+            g_dbu.closeDBConnection(g_dbu.g_sqlcon);
         }
         catch (Exception e)
         {

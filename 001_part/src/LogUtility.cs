@@ -63,25 +63,31 @@ public class LogUtility
     }
     public int err(string errItem)
     {
-        string filename;
-        string fileformat;
-        string logpath;
-        string logpath1;
-        string logstring;
-        DateTime dt = System.DateTime.Now;
-        filename = dt.ToString("yyyyMMdd");
-        fileformat = ".log";
-        logpath = g_server.MapPath(".");
-        logpath1 = logpath;
-        logpath += "\\err\\";
-        logpath = logpath + filename + fileformat;
-        logpath1 += "\\log\\";
-        logpath1 = logpath1 + filename + fileformat;
-        logstring = System.DateTime.Now.ToString() + "|" + "ERR" + "|"+errItem;
-        logstring += "\r\n";
+        try
+        {
+            string filename;
+            string fileformat;
+            string logpath;
+            string logpath1;
+            string logstring;
+            DateTime dt = System.DateTime.Now;
+            filename = dt.ToString("yyyyMMdd");
+            fileformat = ".log";
+            logpath = g_server.MapPath(".");
+            logpath1 = logpath;
+            logpath += "\\err\\";
+            logpath = logpath + filename + fileformat;
+            logpath1 += "\\log\\";
+            logpath1 = logpath1 + filename + fileformat;
+            logstring = System.DateTime.Now.ToString() + "|" + "ERR" + "|"+errItem;
+            logstring += "\r\n";
 
-        File.AppendAllText(logpath,logstring);
-        File.AppendAllText(logpath1, logstring);
+            File.AppendAllText(logpath,logstring);
+            File.AppendAllText(logpath1, logstring);
+        }
+        catch (Exception)
+        {
+        }
         return 0;
     }
 }

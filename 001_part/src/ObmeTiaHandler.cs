@@ -277,6 +277,17 @@ public class ObmeTiaHandler
         return js.Serialize(userobj);
     }
 
+    public string getUserID(ObmeTia.UBDService obj, HttpContext context1)
+    {
+        string svrid = "ST_UB";
+        string username = context1.Request["username"];
+        string email = context1.Request["email"];
+        object userobj = obj.UB_getUserID(svrid, "0", username, email);
+
+        JavaScriptSerializer js = new JavaScriptSerializer();
+        return js.Serialize(userobj);
+    }
+
     public string sendPassword(ObmeTia.UBDService obj, HttpContext context1)
     {
         string svrid = "ST_UB";
@@ -309,15 +320,16 @@ public class ObmeTiaHandler
                         body += "<br /><br />Thank you, <br /><br /> Northwind Telematics Co.";
                         mm.Body = body;
                         mm.IsBodyHtml = true;
-                        SmtpClient smtp = newSmtpClient("192.168.1.2");
-                        smtp.Send(mm);
+                        using (SmtpClient smtp = newSmtpClient("192.168.1.2"))
+                            smtp.Send(mm);
                     }
 
                     retstring = "1";
                 }
-                catch (Exception)
+                catch (Exception err)
                 {
-                    retstring = "{\"succ\":0, \"errinfo\":{\"errcode\":\"-1111\",\"message\":\"1:\"\"}}";
+                    g_logu.err("sendPassword|" + err.ToString());
+                    retstring = "{\"succ\":0, \"errinfo\":{\"errcode\":\"-1111\",\"message\":\"1:\"}}";
                 }
                     
             }
@@ -657,8 +669,8 @@ public class ObmeTiaHandler
                         
                         mm.Body = body;
                         mm.IsBodyHtml = true;
-                        SmtpClient smtp = newSmtpClient("192.168.1.2");
-                        smtp.Send(mm);
+                        using (SmtpClient smtp = newSmtpClient("192.168.1.2"))
+                            smtp.Send(mm);
                         g_logu.log("sendActivationEmail|" + email);
                     }
 
@@ -1004,7 +1016,7 @@ public class ObmeTiaHandler
             string username = context1.Request["username"];
             string activekey = context1.Request["activekey"];
 
-            ObmeTia.UB_ManageObject mngObj = null;
+            ObmeTia.UB_ManageObject mngObj = new ObmeTia.UB_ManageObject();
 
             if (!string.IsNullOrEmpty(username) && !string.IsNullOrEmpty(activekey))
             {
@@ -1161,7 +1173,7 @@ public class ObmeTiaHandler
             if (unitid == "" || unitid == null)
                 unitid = context1.Request["objectId"];
 
-            ObmeTia.UB_HistoryObject histobj = null;
+            ObmeTia.UB_HistoryObject histobj = new ObmeTia.UB_HistoryObject();
             
             if (unitid != "")
             {
@@ -1190,7 +1202,7 @@ public class ObmeTiaHandler
             string svrid = "ST_UB";
             string unitid = context1.Request["unitid"];
 
-            ObmeTia.UB_HistoryObject histobj = null;
+            ObmeTia.UB_HistoryObject histobj = new ObmeTia.UB_HistoryObject();
 
             if (unitid != "")
             {
@@ -1221,7 +1233,7 @@ public class ObmeTiaHandler
             string sdate = context1.Request["sdate"];
             string edate = context1.Request["edate"];
 
-            ObmeTia.UB_HistoryObject histobj = null;
+            ObmeTia.UB_HistoryObject histobj = new ObmeTia.UB_HistoryObject();
 
             if (unitid != "")
             {

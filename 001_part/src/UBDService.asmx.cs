@@ -504,7 +504,7 @@ public class UBDService : System.Web.Services.WebService
         string szAction = "-1";
         return setUserInfo(servicekey, szAction, userid, loginname, "", 
             "", "", "", "","",
-            "", "", "", "", "");
+            "", "", "", oldpassword, newpassword);
     }
 #endregion //user login access
 
@@ -1157,6 +1157,7 @@ public class UBDService : System.Web.Services.WebService
             ei.message = e.Message;
         }
         g_dbu.closeDBConnection(g_dbu.g_sqlcon);
+        ubmo.errinfo = ei;
 
         return (ubmo); //end of UB_addUnitCircleZone
 
@@ -1196,6 +1197,7 @@ public class UBDService : System.Web.Services.WebService
             ei.message = e.Message;
         }
         g_dbu.closeDBConnection(g_dbu.g_sqlcon);
+        ubmo.errinfo = ei;
 
         return (ubmo);
 
@@ -1241,6 +1243,7 @@ public class UBDService : System.Web.Services.WebService
             ei.message = e.Message;
         }
         g_dbu.closeDBConnection(g_dbu.g_sqlcon);
+        ubmo.errinfo = ei;
 
         return (ubmo);//end of UB_addUnitPolyZone
 
@@ -1810,6 +1813,7 @@ public class UBDService : System.Web.Services.WebService
             ei.message = e.Message;
 
         }
+        g_dbu.closeDBConnection(g_dbu.g_sqlcon);
         ubmo.errinfo = ei;
 
         return (ubmo);
@@ -2665,7 +2669,7 @@ public class UBDService : System.Web.Services.WebService
               {
                   ubso.succ = 1;
                   ubso.recordCount = 1;
-                  ubso.totalRecords = 0;
+                  ubso.totalRecords = 1;
               }
 
               if (ei.errcode == "0") // no such record
@@ -2791,7 +2795,7 @@ public class UBDService : System.Web.Services.WebService
               }
               if (ei.errcode == "0") //fail
               {
-                  ubso.succ = 1;
+                  ubso.succ = 0;
                   ubso.recordCount = 0;
                   ubso.totalRecords = 0;
               }
@@ -2851,7 +2855,7 @@ public class UBDService : System.Web.Services.WebService
               }
               if (ei.errcode == "0") //fail
               {
-                  ubso.succ = 1;
+                  ubso.succ = 0;
                   ubso.recordCount = 0;
                   ubso.totalRecords = 0;
               }
@@ -2911,7 +2915,7 @@ public class UBDService : System.Web.Services.WebService
               }
               if (ei.errcode == "0") //fail
               {
-                  ubso.succ = 1;
+                  ubso.succ = 0;
                   ubso.recordCount = 0;
                   ubso.totalRecords = 0;
               }
@@ -2971,7 +2975,7 @@ public class UBDService : System.Web.Services.WebService
               }
               if (ei.errcode == "0") //fail
               {
-                  ubso.succ = 1;
+                  ubso.succ = 0;
                   ubso.recordCount = 0;
                   ubso.totalRecords = 0;
               }
@@ -3046,7 +3050,7 @@ public class UBDService : System.Web.Services.WebService
               }
               if (ei.errcode == "0") //fail
               {
-                  ubso.succ = 1;
+                  ubso.succ = 0;
                   ubso.recordCount = 0;
                   ubso.totalRecords = 0;
               }
@@ -3103,7 +3107,7 @@ public class UBDService : System.Web.Services.WebService
               }
               if (ei.errcode == "0") //fail
               {
-                  ubso.succ = 1;
+                  ubso.succ = 0;
                   ubso.recordCount = 0;
                   ubso.totalRecords = 0;
               }

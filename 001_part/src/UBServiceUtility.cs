@@ -82,8 +82,8 @@ public class UBServiceUtility
 
         try
         {
-            string sqlstr = "ubp2_setPushNotifyClient '" + servicetype + "','" + senderid + "','" + devphone + "','" + devuuid + "','" + regid + "'," + userid + ",'" + locale + "'," + enable;
-            ds = g_dbu.getDataSet(sqlstr, g_sqlcon);
+            string sqlstr = "ubp2_setPushNotifyClient @servicetype,@senderid,@devphone,@devuuid,@regid,@userid,@locale,@enable";
+            ds = g_dbu.getDataSet(sqlstr, g_sqlcon, sqlParam("@servicetype", servicetype), sqlParam("@senderid", senderid), sqlParam("@devphone", devphone), sqlParam("@devuuid", devuuid), sqlParam("@regid", regid), sqlParam("@userid", userid), sqlParam("@locale", locale), sqlParam("@enable", enable));
             reginfo = packPushRegInfo(ds);
         }
         catch (System.Exception e)
@@ -440,10 +440,8 @@ public class UBServiceUtility
 
         try
         {
-            nickname = nickname.Replace("'", "''");
-
-            string sqlstr = "exec ubp2_setObjectInfo2 " + action + "," + pkobjectid + ",'" + identifier + "','" + nickname + "'," + pkuserid + ",'" + deviceimei + "','" + devicesno + "','" + sharecode + "','" + iconname + "','" + objecttype + "','" + unitphone + "'";
-            System.Data.SqlClient.SqlDataReader dr = g_dbu.getDataReader(sqlstr, g_sqlcon);
+            string sqlstr = "exec ubp2_setObjectInfo2 @action,@pkobjectid,@identifier,@nickname,@pkuserid,@deviceimei,@devicesno,@sharecode,@iconname,@objecttype,@unitphone";
+            System.Data.SqlClient.SqlDataReader dr = g_dbu.getDataReader(sqlstr, g_sqlcon, sqlParam("@action", action), sqlParam("@pkobjectid", pkobjectid), sqlParam("@identifier", identifier), sqlParam("@nickname", nickname), sqlParam("@pkuserid", pkuserid), sqlParam("@deviceimei", deviceimei), sqlParam("@devicesno", devicesno), sqlParam("@sharecode", sharecode), sqlParam("@iconname", iconname), sqlParam("@objecttype", objecttype), sqlParam("@unitphone", unitphone));
             if ((dr != null) && (dr.HasRows == true))
             {
                 while (dr.Read())
@@ -1301,17 +1299,16 @@ public class UBServiceUtility
             string sqlstr = "";
             if (pkposlogid != "")
             {
-                sqlstr = "exec ubp2_getUnitMessagesPerPage '','','','',0,0,'','','" + pkposlogid + "'";
+                sqlstr = "exec ubp2_getUnitMessagesPerPage '','','','',0,0,'','',@pkposlogid";
             }
             else
             {
-                sqlstr = "exec ubp2_getUnitMessagesPerPage '" +
-                pkuserid + "','" + fkunitid + "','" + startdt + "','" + enddt + "'";
-                sqlstr += "," + pgno + "," + pgsize + ",'" + eventtype + "'";
-                sqlstr += ",'" + orderby + "'";
+                sqlstr = "exec ubp2_getUnitMessagesPerPage @pkuserid,@fkunitid,@startdt,@enddt";
+                sqlstr += ",@pgno,@pgsize,@eventtype";
+                sqlstr += ",@orderby";
                 sqlstr += ",''";
             }
-            ds = g_dbu.getDataSet(sqlstr, g_sqlcon);
+            ds = g_dbu.getDataSet(sqlstr, g_sqlcon, sqlParam("@pkposlogid", pkposlogid), sqlParam("@pkuserid", pkuserid), sqlParam("@fkunitid", fkunitid), sqlParam("@startdt", startdt), sqlParam("@enddt", enddt), sqlParam("@pgno", pgno), sqlParam("@pgsize", pgsize), sqlParam("@eventtype", eventtype), sqlParam("@orderby", orderby));
         }
         catch (System.Exception e)
         {
@@ -1837,6 +1834,12 @@ public class UBServiceUtility
 
 
         return rt_code;
+    }
+
+    // A value for a @name in the command text; null goes as '', as it did when concatenated.
+    private static SqlParameter sqlParam(string name, string value)
+    {
+        return new SqlParameter(name, value ?? "");
     }
 
     private void setErrorInfo(string errcode)
@@ -2899,26 +2902,26 @@ public class UBServiceUtility
             switch (action)
             {
                 case "-1": //delete
-                    sqlstr = "exec ubp2_setMaintenance " + action + "," + objectid + "," + userid + "," + pkmaintid +
+                    sqlstr = "exec ubp2_setMaintenance @action,@objectid,@userid,@pkmaintid" +
                         ",'','',0,'','',0,'','','','','',0,0";
                     break;
                 case "1":
                     if (planmileage == "") planmileage = "0";
-                    sqlstr = "exec ubp2_setMaintenance " + action + "," + objectid + "," + userid + "," + pkmaintid +
-                        ",'" + maintjob + "','" + plantype + "'," + planmileage + ",'" + plandatefrom + "','" + plandate + "',0,'','','','','',"
-                        + reminddays + "," + remindmileage;
+                    sqlstr = "exec ubp2_setMaintenance @action,@objectid,@userid,@pkmaintid" +
+                        ",@maintjob,@plantype,@planmileage,@plandatefrom,@plandate,0,'','','','','',"
+                        + "@reminddays,@remindmileage";
                     break;
                 case "2":
                     if (exemileage == "" || exemileage == null) exemileage = "0";
-                    sqlstr = "exec ubp2_setMaintenance " + action + "," + objectid + "," + userid + "," + pkmaintid +
-                        ",'" + maintjob + "','',0,'','',"
-                        + exemileage + ",'" + exedate + "','" + exenote + "','" + execost + "','" + execurrency + "','" + exeplant + "',0,0";
+                    sqlstr = "exec ubp2_setMaintenance @action,@objectid,@userid,@pkmaintid" +
+                        ",@maintjob,'',0,'',''"
+                        + ",@exemileage,@exedate,@exenote,@execost,@execurrency,@exeplant,0,0";
                     break;
                 case "11":
                     if (planmileage == "" || planmileage == null) planmileage = "0";
-                    sqlstr = "exec ubp2_setMaintenance " + action + "," + objectid + "," + userid + "," + pkmaintid +
-                                       ",'" + maintjob + "','" + plantype + "'," + planmileage + ",'" + plandatefrom + "','" + plandate + "',0,'','','','','',"
-                                       + reminddays + "," + remindmileage;
+                    sqlstr = "exec ubp2_setMaintenance @action,@objectid,@userid,@pkmaintid" +
+                                       ",@maintjob,@plantype,@planmileage,@plandatefrom,@plandate,0,'','','','','',"
+                                       + "@reminddays,@remindmileage";
                     break;
                 case "12":
                     if (exemileage == "" || exemileage == null)
@@ -2929,14 +2932,30 @@ public class UBServiceUtility
                         }
                     }
 
-                    sqlstr = "exec ubp2_setMaintenance " + action + "," + objectid + "," + userid + "," + pkmaintid +
-                        ",'" + maintjob + "','',0,'','',"
-                        + exemileage + ",'" + exedate + "','" + exenote + "','" + execost + "','" + execurrency + "','" + exeplant + "',0,0";
+                    sqlstr = "exec ubp2_setMaintenance @action,@objectid,@userid,@pkmaintid" +
+                        ",@maintjob,'',0,'',''"
+                        + ",@exemileage,@exedate,@exenote,@execost,@execurrency,@exeplant,0,0";
                     break;
 
             }
 
-            dr = g_dbu.getDataReader(sqlstr, g_sqlcon);
+            dr = g_dbu.getDataReader(sqlstr, g_sqlcon, sqlParam("@action", action),
+                sqlParam("@objectid", objectid),
+                sqlParam("@userid", userid),
+                sqlParam("@pkmaintid", pkmaintid),
+                sqlParam("@maintjob", maintjob),
+                sqlParam("@plantype", plantype),
+                sqlParam("@planmileage", planmileage),
+                sqlParam("@plandatefrom", plandatefrom),
+                sqlParam("@plandate", plandate),
+                sqlParam("@reminddays", reminddays),
+                sqlParam("@remindmileage", remindmileage),
+                sqlParam("@exemileage", exemileage),
+                sqlParam("@exedate", exedate),
+                sqlParam("@exenote", exenote),
+                sqlParam("@execost", execost),
+                sqlParam("@execurrency", execurrency),
+                sqlParam("@exeplant", exeplant));
             if (dr != null)
             {
                 if (dr.HasRows == true)
@@ -3597,7 +3616,7 @@ public class UBServiceUtility
         ub_DeviceSettings devset = getDefaultDeviceSettings(proto, "POWEREN");
         if (devset != null)
         {
-            if (devset.PowerParameter != null)
+            if (devset.PowerNotify != null)
             {
                 if ((devset.PowerNotify.par2 != null) && (devset.PowerNotify.par2 != ""))
                     poweronen = devset.PowerNotify.par2;
@@ -3703,8 +3722,8 @@ public class UBServiceUtility
         ub_DeviceSettings devset = getDefaultDeviceSettings(proto, "IMPEN");
         if (devset != null)
         {
-            if ((devset.PowerParameter != null) && (devset.PowerNotify.par2 != null) && (devset.PowerNotify.par2 != ""))
-                action = devset.PowerNotify.par2;
+            if ((devset.ImpactNotify != null) && (devset.ImpactNotify.par2 != null) && (devset.ImpactNotify.par2 != ""))
+                action = devset.ImpactNotify.par2;
         }
         return setImpactNotify(proto, unitid, userid, option, action);
     }
@@ -3763,8 +3782,8 @@ public class UBServiceUtility
         ub_DeviceSettings devset = getDefaultDeviceSettings(proto, "IGNEN");
         if (devset != null)
         {
-            if ((devset.PowerParameter != null) && (devset.PowerNotify.par2 != null) && (devset.PowerNotify.par2 != ""))
-                action = devset.PowerNotify.par2;
+            if ((devset.DriveNotify != null) && (devset.DriveNotify.par2 != null) && (devset.DriveNotify.par2 != ""))
+                action = devset.DriveNotify.par2;
         }
         return setDriveNotify(proto, unitid, userid, option, action);
     }
@@ -4365,8 +4384,8 @@ public class UBServiceUtility
             if (itemid != "")
             {
                 // set settings
-                sqlstr = "exec ubp2_setDeviceSetting 0," + unitid + ",'" + cmdname + "','" + cmdkey + "','" + par1 + "','" + par2 + "','" + par3 + "','" + par4 + "','" + par5 + "','" + par6 + "','" + par7 + "','" + par8 + "','" + par9 + "','" + par10 + "',''," + devicekeyid + "," + itemid;
-                ds = g_dbu.getDataSet(sqlstr, g_sqlcon);
+                sqlstr = "exec ubp2_setDeviceSetting 0,@unitid,@cmdname,@cmdkey,@par1,@par2,@par3,@par4,@par5,@par6,@par7,@par8,@par9,@par10,''," + devicekeyid + "," + itemid;
+                ds = g_dbu.getDataSet(sqlstr, g_sqlcon, sqlParam("@unitid", unitid), sqlParam("@cmdname", cmdname), sqlParam("@cmdkey", cmdkey), sqlParam("@par1", par1), sqlParam("@par2", par2), sqlParam("@par3", par3), sqlParam("@par4", par4), sqlParam("@par5", par5), sqlParam("@par6", par6), sqlParam("@par7", par7), sqlParam("@par8", par8), sqlParam("@par9", par9), sqlParam("@par10", par10));
 
                 if (ds != null && ds.Tables.Count >= 2)
                 {
@@ -4505,8 +4524,8 @@ public class UBServiceUtility
         try
         {
 
-            sqlstr = "exec ubp2_addCommandItem " + cmdjobid + "," + seq + ",'" + cname + "','" + commandstr + "'," + waitmin + ",1";
-            ds = g_dbu.getDataSet(sqlstr, g_sqlcon);
+            sqlstr = "exec ubp2_addCommandItem @cmdjobid,@seq,@cname,@commandstr,@waitmin,1";
+            ds = g_dbu.getDataSet(sqlstr, g_sqlcon, sqlParam("@cmdjobid", cmdjobid), sqlParam("@seq", seq), sqlParam("@cname", cname), sqlParam("@commandstr", commandstr), sqlParam("@waitmin", waitmin));
             if (ds != null && ds.Tables.Count >= 2)
                 if (ds.Tables[0].Rows.Count >= 0)
                 {
@@ -4561,7 +4580,9 @@ public class UBServiceUtility
                 }
             }
 
-           short byte2short = BitConverter.ToInt16(bits, 0);
+           int byte2short = 0; // one bit a guest: guest 1 is bit 0
+           for (int i = 0; i < bits.Length; i++)
+               byte2short |= bits[i] << i;
            gpc = byte2short.ToString();
            rstr = gpcfg + "," + gpc;
         }

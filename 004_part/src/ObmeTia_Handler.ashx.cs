@@ -28,9 +28,13 @@ public class ObmeTia_Handler : IHttpHandler, System.Web.SessionState.IRequiresSe
     public void ProcessRequest(HttpContext context)
     {
         LogUtility log = new LogUtility();
-        // The full query string is logged before dispatch, so requests with unknown or missing
-        // methods are recorded too.
-        log.log(context.Request.QueryString.ToString());
+        // The query string is logged before dispatch, so requests with unknown or missing
+        // methods are recorded too; passwords and activation keys are masked.
+        System.Collections.Specialized.NameValueCollection logged = HttpUtility.ParseQueryString(context.Request.QueryString.ToString());
+        foreach (string secret in new string[] { "password", "pwd1", "newpassword", "activekey" })
+            if (logged[secret] != null)
+                logged[secret] = "***";
+        log.log(logged.ToString());
         string method;
         string result = "";
         // HttpRequest's indexer searches the query string, then form fields, cookies and server
@@ -93,7 +97,7 @@ public class ObmeTia_Handler : IHttpHandler, System.Web.SessionState.IRequiresSe
                 result = g_handler.updateEmail(service, context);
                 break;
             case "getUserID":
-                result = g_handler.sendPassword(service, context);
+                result = g_handler.getUserID(service, context);
                 break;
             case "sendPassword":
                 result = g_handler.sendPassword(service, context);
@@ -118,7 +122,7 @@ public class ObmeTia_Handler : IHttpHandler, System.Web.SessionState.IRequiresSe
                 result = g_handler.getUserDeviceList(service, context);
                 break;
             case "getUserObjectList":
-                result = g_handler.getUserDeviceList(service, context);
+                result = g_handler.getUserObjectList(service, context);
                 break;
             case "getDeviceInfo":
                 result = g_handler.getDeviceInfo(service, context);
