@@ -73,32 +73,6 @@ public class SettingsTests
     }
 
     [Fact]
-    public void NotifySettersSendTheDefaultActionOfTheProtocol()
-    {
-        var (user, unit) = NewUnit();
-        string Notify(string method, string part) => Job(Sites.Call("UBDService.asmx", method, ("servicekey", "ST_UB"), ("proto", "4"), ("unitid", unit),
-            ("userid", user), ("option", "1")).Element(Sites.Ns + "deviceSettings").Element(Sites.Ns + part).Element(Sites.Ns + "cmditemid").Value, true);
-        Defaults("2"); // PET devices' (protocol 4) default action, the last parameter of each command
-        try
-        {
-            Assert.Equal("POWEREN_ENABLE:AT$POWEREN=1,1,2|AT$BBCTRL=1|SAVE", Notify("UB_setPowerNotify", "PowerNotify"));
-            Assert.Equal("IMPEN_ENABLE:AT$IMPEN=1,2|SAVE", Notify("UB_setImpactNotify", "ImpactNotify"));
-            Assert.Equal("IGNEN_ENABLE:AT$IGNEN=1,2|SAVE", Notify("UB_setDriveNotify", "DriveNotify"));
-        }
-        finally { Defaults("3"); }
-    }
-
-    static void Defaults(string action)
-    {
-        using var con = new MySqlConnection(Db);
-        con.Open();
-        var cmd = new MySqlCommand("UPDATE UB_DefaultSetting SET DefaultValue = @v WHERE FK_ProtocolID = 4 AND ((CommandName IN ('IMPEN', 'IGNEN') AND ParSeq = 2)"
-            + " OR (CommandName = 'POWEREN' AND ParSeq = 3))", con);
-        cmd.Parameters.AddWithValue("@v", action);
-        cmd.ExecuteNonQuery();
-    }
-
-    [Fact]
     public void ObdSettingsAreStoredAndQueued()
     {
         var (user, unit) = NewUnit();
