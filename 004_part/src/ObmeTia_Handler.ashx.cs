@@ -30,11 +30,8 @@ public class ObmeTia_Handler : IHttpHandler, System.Web.SessionState.IRequiresSe
         LogUtility log = new LogUtility();
         // The query string is logged before dispatch, so requests with unknown or missing
         // methods are recorded too; passwords and activation keys are masked.
-        System.Collections.Specialized.NameValueCollection logged = HttpUtility.ParseQueryString(context.Request.QueryString.ToString());
-        foreach (string secret in new string[] { "password", "pwd1", "newpassword", "activekey" })
-            if (logged[secret] != null)
-                logged[secret] = "***";
-        log.log(logged.ToString());
+        log.log(System.Text.RegularExpressions.Regex.Replace(context.Request.QueryString.ToString(),
+            "(^|&)(password|pwd1|newpassword|activekey)=[^&]*", "$1$2=***", System.Text.RegularExpressions.RegexOptions.IgnoreCase));
         string method;
         string result = "";
         // HttpRequest's indexer searches the query string, then form fields, cookies and server

@@ -15,7 +15,8 @@
 //   getUTCDate() -> UTC_TIMESTAMP(), SCOPE_IDENTITY() -> LAST_INSERT_ID()   DBinfo.cs
 //   statements separated by ';' run one after another           DBinfo.cs (INSERT ...; SELECT SCOPE_IDENTITY();)
 //   N'..' -> '..'                                               (prefix accepted wherever a literal stands)
-//   @name parameters pass through; Session binds them as MySqlConnector parameters.  DBinfo.cs
+//   @name parameters pass through (also as exec arguments); Session binds them as MySqlConnector
+//                        parameters.  DBinfo.cs, UBServiceUtility.cs
 //   plain selects (XDB, unitinfo/userinfo/Fleet) pass through   DBUtility.cs, FMServiceUtility.cs
 // String literals keep their T-SQL meaning: '' stays as it is; a backslash is doubled, because
 // MariaDB reads backslash escapes in literals and SQL Server does not.
