@@ -66,6 +66,8 @@ public class AccountTests
 
         var wrongOld = H("updatePassword", "userid", id, "username", name, "password", "bad", "newpassword", "n3w");
         Assert.Equal((0, "2017"), ((int)wrongOld["succ"], (string)wrongOld["errinfo"]["errcode"]));
+        var noOld = H("updatePassword", "userid", id, "username", name, "password", "", "newpassword", "n3w");
+        Assert.Equal((0, "2017"), ((int)noOld["succ"], (string)noOld["errinfo"]["errcode"]));
         Assert.Equal(1, (int)H("updatePassword", "userid", id, "username", name, "password", "pw'1", "newpassword", "n3w")["succ"]);
         Assert.Equal(1, (int)H("verifyLogin", "username", name, "password", "n3w")["succ"]);
         Assert.Equal(0, (int)H("verifyLogin", "username", name, "password", "pw'1")["succ"]);

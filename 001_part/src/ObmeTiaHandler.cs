@@ -365,7 +365,9 @@ public class ObmeTiaHandler
         string userid = context1.Request["userid"];
         string password = context1.Request["password"];
         string newpassword = context1.Request["newpassword"];
-       
+        // The service takes an empty current password as a reset (sendPassword's); a user changing it gives the current one.
+        if (string.IsNullOrEmpty(password))
+            return "{\"succ\":0, \"errinfo\":{\"errcode\":\"2017\",\"message\":\"\"}}";
 
         object userobj = obj.UB_updUserPassword(svrid, userid, username, password, newpassword);
         JavaScriptSerializer js = new JavaScriptSerializer();
