@@ -8,10 +8,10 @@ namespace ObmeTia {
     
     public partial class UBDService : System.Web.Services.Protocols.SoapHttpClientProtocol {
 
-        private UB_setPowerNotifyCompletedEventHandler bs;
+        private UB_setPowerNotifyCompletedEventHandler UB_setPowerNotifyCompletedField;
         
         /// <summary>
-        /// Every completed event uses a lock-free add/remove instead of a lock. The accessor reads
+        /// These completed events use a lock-free add/remove instead of a lock. The accessor reads
         /// the current delegate, builds the combined delegate, and then publishes it only if the
         /// field still holds the value it read. If another thread changed the field in between,
         /// CompareExchange returns a different reference and the loop retries with the new value,
@@ -24,8 +24,8 @@ namespace ObmeTia {
                 // from a snapshot and discard it on a retry.
                 UB_setPowerNotifyCompletedEventHandler original;
                 do {
-                    original = this.bs;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bs, (UB_setPowerNotifyCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
+                    original = this.UB_setPowerNotifyCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setPowerNotifyCompletedField, (UB_setPowerNotifyCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
             }
             // Removing works the same way. Delegate.Remove returns the original list when the
             // handler is not in it, so removing a handler that was never added leaves the field
@@ -34,209 +34,209 @@ namespace ObmeTia {
             remove {
                 UB_setPowerNotifyCompletedEventHandler original;
                 do {
-                    original = this.bs;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bs, (UB_setPowerNotifyCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
+                    original = this.UB_setPowerNotifyCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setPowerNotifyCompletedField, (UB_setPowerNotifyCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
             }
         }
         
-        private UB_setDriveNotifyCompletedEventHandler bt;
+        private UB_setDriveNotifyCompletedEventHandler UB_setDriveNotifyCompletedField;
         
         /// <summary>
         /// This follows the same compare-and-swap subscription pattern as the event above, but uses
-        /// the bt field.
+        /// UB_setDriveNotifyCompletedField.
         /// </summary>
         public event UB_setDriveNotifyCompletedEventHandler UB_setDriveNotifyCompleted {
             add {
                 UB_setDriveNotifyCompletedEventHandler original;
                 do {
-                    original = this.bt;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bt, (UB_setDriveNotifyCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
+                    original = this.UB_setDriveNotifyCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setDriveNotifyCompletedField, (UB_setDriveNotifyCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
             }
             remove {
                 UB_setDriveNotifyCompletedEventHandler original;
                 do {
-                    original = this.bt;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bt, (UB_setDriveNotifyCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
+                    original = this.UB_setDriveNotifyCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setDriveNotifyCompletedField, (UB_setDriveNotifyCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
             }
         }
         
-        private UB_setImpactNotifyCompletedEventHandler bu;
+        private UB_setImpactNotifyCompletedEventHandler UB_setImpactNotifyCompletedField;
         
         /// <summary>
-        /// This follows the same compare-and-swap subscription pattern, but uses the bu field.
+        /// This follows the same compare-and-swap subscription pattern, but uses UB_setImpactNotifyCompletedField.
         /// </summary>
         public event UB_setImpactNotifyCompletedEventHandler UB_setImpactNotifyCompleted {
             add {
                 UB_setImpactNotifyCompletedEventHandler original;
                 do {
-                    original = this.bu;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bu, (UB_setImpactNotifyCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
+                    original = this.UB_setImpactNotifyCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setImpactNotifyCompletedField, (UB_setImpactNotifyCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
             }
             remove {
                 UB_setImpactNotifyCompletedEventHandler original;
                 do {
-                    original = this.bu;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bu, (UB_setImpactNotifyCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
+                    original = this.UB_setImpactNotifyCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setImpactNotifyCompletedField, (UB_setImpactNotifyCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
             }
         }
         
-        private UB_setImpactParametersCompletedEventHandler bv;
+        private UB_setImpactParametersCompletedEventHandler UB_setImpactParametersCompletedField;
         
         /// <summary>
-        /// This follows the same compare-and-swap subscription pattern, but uses the bv field.
+        /// This follows the same compare-and-swap subscription pattern, but uses UB_setImpactParametersCompletedField.
         /// </summary>
         public event UB_setImpactParametersCompletedEventHandler UB_setImpactParametersCompleted {
             add {
                 UB_setImpactParametersCompletedEventHandler original;
                 do {
-                    original = this.bv;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bv, (UB_setImpactParametersCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
+                    original = this.UB_setImpactParametersCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setImpactParametersCompletedField, (UB_setImpactParametersCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
             }
             remove {
                 UB_setImpactParametersCompletedEventHandler original;
                 do {
-                    original = this.bv;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bv, (UB_setImpactParametersCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
+                    original = this.UB_setImpactParametersCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setImpactParametersCompletedField, (UB_setImpactParametersCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
             }
         }
         
-        private UB_setOBDRPMCompletedEventHandler bw;
+        private UB_setOBDRPMCompletedEventHandler UB_setOBDRPMCompletedField;
         
         /// <summary>
-        /// This follows the same compare-and-swap subscription pattern, but uses the bw field.
+        /// This follows the same compare-and-swap subscription pattern, but uses UB_setOBDRPMCompletedField.
         /// </summary>
         public event UB_setOBDRPMCompletedEventHandler UB_setOBDRPMCompleted {
             add {
                 UB_setOBDRPMCompletedEventHandler original;
                 do {
-                    original = this.bw;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bw, (UB_setOBDRPMCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
+                    original = this.UB_setOBDRPMCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setOBDRPMCompletedField, (UB_setOBDRPMCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
             }
             remove {
                 UB_setOBDRPMCompletedEventHandler original;
                 do {
-                    original = this.bw;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bw, (UB_setOBDRPMCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
+                    original = this.UB_setOBDRPMCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setOBDRPMCompletedField, (UB_setOBDRPMCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
             }
         }
         
-        private UB_setOBDECTCompletedEventHandler bx;
+        private UB_setOBDECTCompletedEventHandler UB_setOBDECTCompletedField;
         
         /// <summary>
-        /// This follows the same compare-and-swap subscription pattern, but uses the bx field.
+        /// This follows the same compare-and-swap subscription pattern, but uses UB_setOBDECTCompletedField.
         /// </summary>
         public event UB_setOBDECTCompletedEventHandler UB_setOBDECTCompleted {
             add {
                 UB_setOBDECTCompletedEventHandler original;
                 do {
-                    original = this.bx;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bx, (UB_setOBDECTCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
+                    original = this.UB_setOBDECTCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setOBDECTCompletedField, (UB_setOBDECTCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
             }
             remove {
                 UB_setOBDECTCompletedEventHandler original;
                 do {
-                    original = this.bx;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bx, (UB_setOBDECTCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
+                    original = this.UB_setOBDECTCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setOBDECTCompletedField, (UB_setOBDECTCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
             }
         }
         
-        private UB_setOBDNotifyCompletedEventHandler bz;
+        private UB_setOBDNotifyCompletedEventHandler UB_setOBDNotifyCompletedField;
         
         /// <summary>
-        /// This follows the same compare-and-swap subscription pattern, but uses the bz field.
+        /// This follows the same compare-and-swap subscription pattern, but uses UB_setOBDNotifyCompletedField.
         /// </summary>
         public event UB_setOBDNotifyCompletedEventHandler UB_setOBDNotifyCompleted {
             add {
                 UB_setOBDNotifyCompletedEventHandler original;
                 do {
-                    original = this.bz;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bz, (UB_setOBDNotifyCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
+                    original = this.UB_setOBDNotifyCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setOBDNotifyCompletedField, (UB_setOBDNotifyCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
             }
             remove {
                 UB_setOBDNotifyCompletedEventHandler original;
                 do {
-                    original = this.bz;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bz, (UB_setOBDNotifyCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
+                    original = this.UB_setOBDNotifyCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setOBDNotifyCompletedField, (UB_setOBDNotifyCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
             }
         }
         
-        private UB_setPrimaryPhoneCompletedEventHandler ca;
+        private UB_setPrimaryPhoneCompletedEventHandler UB_setPrimaryPhoneCompletedField;
         
         /// <summary>
-        /// This follows the same compare-and-swap subscription pattern, but uses the ca field.
+        /// This follows the same compare-and-swap subscription pattern, but uses UB_setPrimaryPhoneCompletedField.
         /// </summary>
         public event UB_setPrimaryPhoneCompletedEventHandler UB_setPrimaryPhoneCompleted {
             add {
                 UB_setPrimaryPhoneCompletedEventHandler original;
                 do {
-                    original = this.ca;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.ca, (UB_setPrimaryPhoneCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
+                    original = this.UB_setPrimaryPhoneCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setPrimaryPhoneCompletedField, (UB_setPrimaryPhoneCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
             }
             remove {
                 UB_setPrimaryPhoneCompletedEventHandler original;
                 do {
-                    original = this.ca;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.ca, (UB_setPrimaryPhoneCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
+                    original = this.UB_setPrimaryPhoneCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setPrimaryPhoneCompletedField, (UB_setPrimaryPhoneCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
             }
         }
         
-        private UB_setBackupPhoneCompletedEventHandler cb;
+        private UB_setBackupPhoneCompletedEventHandler UB_setBackupPhoneCompletedField;
         
         /// <summary>
-        /// This follows the same compare-and-swap subscription pattern, but uses the cb field.
+        /// This follows the same compare-and-swap subscription pattern, but uses UB_setBackupPhoneCompletedField.
         /// </summary>
         public event UB_setBackupPhoneCompletedEventHandler UB_setBackupPhoneCompleted {
             add {
                 UB_setBackupPhoneCompletedEventHandler original;
                 do {
-                    original = this.cb;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.cb, (UB_setBackupPhoneCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
+                    original = this.UB_setBackupPhoneCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setBackupPhoneCompletedField, (UB_setBackupPhoneCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
             }
             remove {
                 UB_setBackupPhoneCompletedEventHandler original;
                 do {
-                    original = this.cb;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.cb, (UB_setBackupPhoneCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
+                    original = this.UB_setBackupPhoneCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setBackupPhoneCompletedField, (UB_setBackupPhoneCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
             }
         }
         
-        private UB_setSubordinatePhoneCompletedEventHandler cc;
+        private UB_setSubordinatePhoneCompletedEventHandler UB_setSubordinatePhoneCompletedField;
         
         /// <summary>
-        /// This follows the same compare-and-swap subscription pattern, but uses the cc field.
+        /// This follows the same compare-and-swap subscription pattern, but uses UB_setSubordinatePhoneCompletedField.
         /// </summary>
         public event UB_setSubordinatePhoneCompletedEventHandler UB_setSubordinatePhoneCompleted {
             add {
                 UB_setSubordinatePhoneCompletedEventHandler original;
                 do {
-                    original = this.cc;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.cc, (UB_setSubordinatePhoneCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
+                    original = this.UB_setSubordinatePhoneCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setSubordinatePhoneCompletedField, (UB_setSubordinatePhoneCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
             }
             remove {
                 UB_setSubordinatePhoneCompletedEventHandler original;
                 do {
-                    original = this.cc;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.cc, (UB_setSubordinatePhoneCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
+                    original = this.UB_setSubordinatePhoneCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setSubordinatePhoneCompletedField, (UB_setSubordinatePhoneCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
             }
         }
         
-        private UB_setGuestPhoneCompletedEventHandler cd;
+        private UB_setGuestPhoneCompletedEventHandler UB_setGuestPhoneCompletedField;
         
         /// <summary>
-        /// This follows the same compare-and-swap subscription pattern, but uses the cd field.
+        /// This follows the same compare-and-swap subscription pattern, but uses UB_setGuestPhoneCompletedField.
         /// </summary>
         public event UB_setGuestPhoneCompletedEventHandler UB_setGuestPhoneCompleted {
             add {
                 UB_setGuestPhoneCompletedEventHandler original;
                 do {
-                    original = this.cd;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.cd, (UB_setGuestPhoneCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
+                    original = this.UB_setGuestPhoneCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setGuestPhoneCompletedField, (UB_setGuestPhoneCompletedEventHandler)System.Delegate.Combine(original, value), original), original));
             }
             remove {
                 UB_setGuestPhoneCompletedEventHandler original;
                 do {
-                    original = this.cd;
-                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.cd, (UB_setGuestPhoneCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
+                    original = this.UB_setGuestPhoneCompletedField;
+                } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.UB_setGuestPhoneCompletedField, (UB_setGuestPhoneCompletedEventHandler)System.Delegate.Remove(original, value), original), original));
             }
         }
 

@@ -771,9 +771,9 @@ namespace ObmeTia {
         /// The completion is dropped when the checked field is null.
         /// </summary>
         private void OnUB_updUserPasswordOperationCompleted(object arg) {
-            if ((this.r != null)) {
+            if ((this.UB_updUserPasswordCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.r(this, new UB_updUserPasswordCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_updUserPasswordCompletedField(this, new UB_updUserPasswordCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -10,14 +10,14 @@ namespace ObmeTia {
         
         /// <remarks/>
         private void OnUB_delUserInfoOperationCompleted(object arg) {
-            // When s is null, the completion is dropped, including any Error or Cancelled state it
+            // When UB_delUserInfoCompletedField is null, the completion is dropped, including any Error or Cancelled state it
             // carries. A failed call started through the Async overloads then goes unreported.
-            if ((this.s != null)) {
+            if ((this.UB_delUserInfoCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error, Cancelled and UserState are passed through unchanged. Error and
                 // Cancelled have to be checked before Result is read, or a failed call surfaces as
                 // an exception from Result.
-                this.s(this, new UB_delUserInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_delUserInfoCompletedField(this, new UB_delUserInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -91,9 +91,9 @@ namespace ObmeTia {
         /// </summary>
         private void OnUB_getObjectInfoOperationCompleted(object arg) {
             // With no handler on t, the outcome of the call is discarded.
-            if ((this.t != null)) {
+            if ((this.UB_getObjectInfoCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.t(this, new UB_getObjectInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getObjectInfoCompletedField(this, new UB_getObjectInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -163,10 +163,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_regUBProductOperationCompleted(object arg) {
-            // When u is null, results and errors from this call are dropped.
-            if ((this.u != null)) {
+            // When UB_regUBProductCompletedField is null, results and errors from this call are dropped.
+            if ((this.UB_regUBProductCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.u(this, new UB_regUBProductCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_regUBProductCompletedField(this, new UB_regUBProductCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -220,9 +220,9 @@ namespace ObmeTia {
         
         private void OnUB_getDeviceInfoOperationCompleted(object arg) {
             // With no handler on v, the outcome is discarded.
-            if ((this.v != null)) {
+            if ((this.UB_getDeviceInfoCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.v(this, new UB_getDeviceInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getDeviceInfoCompletedField(this, new UB_getDeviceInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -269,10 +269,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_getUserMajorGroupOperationCompleted(object arg) {
-            // When w is null, the result and any error are dropped.
-            if ((this.w != null)) {
+            // When UB_getUserMajorGroupCompletedField is null, the result and any error are dropped.
+            if ((this.UB_getUserMajorGroupCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.w(this, new UB_getUserMajorGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getUserMajorGroupCompletedField(this, new UB_getUserMajorGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -318,10 +318,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_getUserGuestOperationCompleted(object arg) {
-            // When x is null, the completion is discarded.
-            if ((this.x != null)) {
+            // When UB_getUserGuestCompletedField is null, the completion is discarded.
+            if ((this.UB_getUserGuestCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.x(this, new UB_getUserGuestCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getUserGuestCompletedField(this, new UB_getUserGuestCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -370,9 +370,9 @@ namespace ObmeTia {
         
         private void OnUB_getUserGroupObjectOperationCompleted(object arg) {
             // With no handler on y, the result is dropped.
-            if ((this.y != null)) {
+            if ((this.UB_getUserGroupObjectCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.y(this, new UB_getUserGroupObjectCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getUserGroupObjectCompletedField(this, new UB_getUserGroupObjectCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -421,10 +421,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_delObjectAsOwnerOperationCompleted(object arg) {
-            // When z is null, success or failure of the removal is not reported.
-            if ((this.z != null)) {
+            // When UB_delObjectAsOwnerCompletedField is null, success or failure of the removal is not reported.
+            if ((this.UB_delObjectAsOwnerCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.z(this, new UB_delObjectAsOwnerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_delObjectAsOwnerCompletedField(this, new UB_delObjectAsOwnerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -473,9 +473,9 @@ namespace ObmeTia {
         
         private void OnUB_delObjectAsGuestOperationCompleted(object arg) {
             // With no handler on aa, the outcome is discarded.
-            if ((this.aa != null)) {
+            if ((this.UB_delObjectAsGuestCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aa(this, new UB_delObjectAsGuestCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_delObjectAsGuestCompletedField(this, new UB_delObjectAsGuestCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -543,10 +543,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_addObjectAsOwnerOperationCompleted(object arg) {
-            // When ab is null, the result is dropped.
-            if ((this.ab != null)) {
+            // When UB_addObjectAsOwnerCompletedField is null, the result is dropped.
+            if ((this.UB_addObjectAsOwnerCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ab(this, new UB_addObjectAsOwnerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_addObjectAsOwnerCompletedField(this, new UB_addObjectAsOwnerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -595,9 +595,9 @@ namespace ObmeTia {
         
         private void OnUB_setObjectAuthCodeOperationCompleted(object arg) {
             // With no handler on ac, the outcome is discarded.
-            if ((this.ac != null)) {
+            if ((this.UB_setObjectAuthCodeCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ac(this, new UB_setObjectAuthCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_setObjectAuthCodeCompletedField(this, new UB_setObjectAuthCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -661,10 +661,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_updObjectInfoOperationCompleted(object arg) {
-            // When ad is null, the result is dropped.
-            if ((this.ad != null)) {
+            // When UB_updObjectInfoCompletedField is null, the result is dropped.
+            if ((this.UB_updObjectInfoCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ad(this, new UB_updObjectInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_updObjectInfoCompletedField(this, new UB_updObjectInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

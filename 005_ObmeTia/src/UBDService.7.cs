@@ -32,15 +32,15 @@ namespace ObmeTia {
         /// started. In a UI program it therefore runs on the thread that started the call.
         /// </summary>
         private void OnUB_getObjectUnreadMessagesOperationCompleted(object arg) {
-            // When aq is null the outcome of the call is dropped. That includes any error stored
+            // When UB_getObjectUnreadMessagesCompletedField is null the outcome of the call is dropped. That includes any error stored
             // in invokeArgs.Error, so a failed call passes unnoticed.
-            if ((this.aq != null)) {
+            if ((this.UB_getObjectUnreadMessagesCompletedField != null)) {
                 // The protocol always passes an InvokeCompletedEventArgs here, so the cast holds.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error, Cancelled and UserState are copied into the typed args
                 // unchanged. When Error is set, reading the typed result rethrows that error
                 // instead of returning a value.
-                this.aq(this, new UB_getObjectUnreadMessagesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getObjectUnreadMessagesCompletedField(this, new UB_getObjectUnreadMessagesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -109,7 +109,7 @@ namespace ObmeTia {
         }
         
         /// <summary>
-        /// This runs on the captured synchronization context. When ar is null the result and any
+        /// This runs on the captured synchronization context. When UB_getObjectEventsCompleted is null the result and any
         /// error are dropped.
         /// </summary>
         private void OnUB_getObjectEventsOperationCompleted(object arg) {
@@ -172,7 +172,7 @@ namespace ObmeTia {
         }
         
         /// <summary>
-        /// When at is null the completion, including any error, is dropped.
+        /// When UB_getObjectMessagesCompleted is null the completion, including any error, is dropped.
         /// </summary>
         private void OnUB_getObjectMessagesOperationCompleted(object arg) {
             if ((this.UB_getObjectMessagesCompleted != null)) {
@@ -231,7 +231,7 @@ namespace ObmeTia {
         }
         
         /// <summary>
-        /// When au is null the completion is dropped.
+        /// When UB_getTrackReportCompleted is null the completion is dropped.
         /// </summary>
         private void OnUB_getTrackReportOperationCompleted(object arg) {
             if ((this.UB_getTrackReportCompleted != null)) {
@@ -289,7 +289,7 @@ namespace ObmeTia {
         }
         
         /// <summary>
-        /// When av is null the completion is dropped.
+        /// When UB_getTrackHistoryCompleted is null the completion is dropped.
         /// </summary>
         private void OnUB_getTrackHistoryOperationCompleted(object arg) {
             if ((this.UB_getTrackHistoryCompleted != null)) {
@@ -358,7 +358,7 @@ namespace ObmeTia {
         }
         
         /// <summary>
-        /// When aw is null the completion is dropped.
+        /// When UB_addTrackCompleted is null the completion is dropped.
         /// </summary>
         private void OnUB_addTrackOperationCompleted(object arg) {
             if ((this.UB_addTrackCompleted != null)) {
@@ -414,7 +414,7 @@ namespace ObmeTia {
         }
         
         /// <summary>
-        /// When ax is null the completion is dropped.
+        /// When UB_cancelTrackCompleted is null the completion is dropped.
         /// </summary>
         private void OnUB_cancelTrackOperationCompleted(object arg) {
             if ((this.UB_cancelTrackCompleted != null)) {
@@ -470,7 +470,7 @@ namespace ObmeTia {
         }
         
         /// <summary>
-        /// When ay is null the completion is dropped.
+        /// When UB_delTrackCompleted is null the completion is dropped.
         /// </summary>
         private void OnUB_delTrackOperationCompleted(object arg) {
             if ((this.UB_delTrackCompleted != null)) {
@@ -526,7 +526,7 @@ namespace ObmeTia {
         }
         
         /// <summary>
-        /// When az is null the completion is dropped.
+        /// When UB_checkUserActivationCompleted is null the completion is dropped.
         /// </summary>
         private void OnUB_checkUserActivationOperationCompleted(object arg) {
             if ((this.UB_checkUserActivationCompleted != null)) {
@@ -579,7 +579,7 @@ namespace ObmeTia {
         }
         
         /// <summary>
-        /// When ba is null the completion is dropped.
+        /// When UB_setMessageReadCompleted is null the completion is dropped.
         /// </summary>
         private void OnUB_setMessageReadOperationCompleted(object arg) {
             if ((this.UB_setMessageReadCompleted != null)) {
@@ -628,7 +628,7 @@ namespace ObmeTia {
         }
         
         /// <summary>
-        /// When bb is null the completion is dropped.
+        /// When UB_getLastVehicleInfoCompleted is null the completion is dropped.
         /// </summary>
         private void OnUB_getLastVehicleInfoOperationCompleted(object arg) {
             if ((this.UB_getLastVehicleInfoCompleted != null)) {
@@ -677,7 +677,7 @@ namespace ObmeTia {
         }
         
         /// <summary>
-        /// When bc is null the completion is dropped.
+        /// When UB_getLastTripReportCompleted is null the completion is dropped.
         /// </summary>
         private void OnUB_getLastTripReportOperationCompleted(object arg) {
             if ((this.UB_getLastTripReportCompleted != null)) {
@@ -733,7 +733,7 @@ namespace ObmeTia {
         }
         
         /// <summary>
-        /// When bd is null the completion is dropped.
+        /// When UB_getTripSummaryCompleted is null the completion is dropped.
         /// </summary>
         private void OnUB_getTripSummaryOperationCompleted(object arg) {
             if ((this.UB_getTripSummaryCompleted != null)) {

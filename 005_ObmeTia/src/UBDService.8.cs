@@ -72,8 +72,8 @@ namespace ObmeTia {
         }
         
         private void OnUB_getHistoryTrackOperationCompleted(object arg) {
-            // When be is null the completion result, including any Error, is dropped without
-            // notice. Be must be set before the call finishes for the result to be seen.
+            // When UB_getHistoryTrackCompleted is null the completion result, including any Error, is dropped without
+            // notice. It must be set before the call finishes for the result to be seen.
             if ((this.UB_getHistoryTrackCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error and Cancelled are passed on unchanged. If Error is set, reading
@@ -151,7 +151,7 @@ namespace ObmeTia {
         }
         
         private void OnUB_addMaintenancePlanOperationCompleted(object arg) {
-            // When bf is null the outcome of the add, including any Error, is discarded.
+            // When UB_addMaintenancePlanCompleted is null the outcome of the add, including any Error, is discarded.
             if ((this.UB_addMaintenancePlanCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 this.UB_addMaintenancePlanCompleted(this, new UB_addMaintenancePlanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
@@ -223,7 +223,7 @@ namespace ObmeTia {
         }
         
         private void OnUB_addMaintenanceExecuteOperationCompleted(object arg) {
-            // When bg is null the outcome, including any Error, is discarded.
+            // When UB_addMaintenanceExecuteCompleted is null the outcome, including any Error, is discarded.
             if ((this.UB_addMaintenanceExecuteCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 this.UB_addMaintenanceExecuteCompleted(this, new UB_addMaintenanceExecuteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
@@ -298,7 +298,7 @@ namespace ObmeTia {
         }
         
         private void OnUB_updMaintenancePlanOperationCompleted(object arg) {
-            // When bh is null the outcome, including any Error, is discarded.
+            // When UB_updMaintenancePlanCompleted is null the outcome, including any Error, is discarded.
             if ((this.UB_updMaintenancePlanCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 this.UB_updMaintenancePlanCompleted(this, new UB_updMaintenancePlanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
@@ -373,7 +373,7 @@ namespace ObmeTia {
         }
         
         private void OnUB_updMaintenanceExecuteOperationCompleted(object arg) {
-            // When bi is null the outcome, including any Error, is discarded.
+            // When UB_updMaintenanceExecuteCompleted is null the outcome, including any Error, is discarded.
             if ((this.UB_updMaintenanceExecuteCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 this.UB_updMaintenanceExecuteCompleted(this, new UB_updMaintenanceExecuteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
@@ -426,7 +426,7 @@ namespace ObmeTia {
         }
         
         private void OnUB_delMaintenanceOperationCompleted(object arg) {
-            // When bj is null the outcome of the delete, including any Error, is discarded.
+            // When UB_delMaintenanceCompleted is null the outcome of the delete, including any Error, is discarded.
             if ((this.UB_delMaintenanceCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 this.UB_delMaintenanceCompleted(this, new UB_delMaintenanceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
@@ -476,7 +476,7 @@ namespace ObmeTia {
         }
         
         private void OnUB_getMaintenanceHistoryOperationCompleted(object arg) {
-            // When bk is null the result, including any Error, is discarded.
+            // When UB_getMaintenanceHistoryCompleted is null the result, including any Error, is discarded.
             if ((this.UB_getMaintenanceHistoryCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 this.UB_getMaintenanceHistoryCompleted(this, new UB_getMaintenanceHistoryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
@@ -527,7 +527,7 @@ namespace ObmeTia {
         }
         
         private void OnUB_getMaintenanceInfoOperationCompleted(object arg) {
-            // When bl is null the result, including any Error, is discarded.
+            // When UB_getMaintenanceInfoCompleted is null the result, including any Error, is discarded.
             if ((this.UB_getMaintenanceInfoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 this.UB_getMaintenanceInfoCompleted(this, new UB_getMaintenanceInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
@@ -575,7 +575,7 @@ namespace ObmeTia {
         }
         
         private void OnUB_getMaintenancePlantsOperationCompleted(object arg) {
-            // When bm is null the result, including any Error, is discarded.
+            // When UB_getMaintenancePlantsCompleted is null the result, including any Error, is discarded.
             if ((this.UB_getMaintenancePlantsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 this.UB_getMaintenancePlantsCompleted(this, new UB_getMaintenancePlantsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
@@ -628,7 +628,7 @@ namespace ObmeTia {
         }
 
         private void OnUB_tryDeviceConnectionOperationCompleted(object arg) {
-            // When bn is null the result, including any Error, is discarded.
+            // When UB_tryDeviceConnectionCompleted is null the result, including any Error, is discarded.
             if ((this.UB_tryDeviceConnectionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 this.UB_tryDeviceConnectionCompleted(this, new UB_tryDeviceConnectionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));

@@ -299,10 +299,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_setPowerNotifyOperationCompleted(object arg) {
-            if ((this.bs != null)) {
+            if ((this.UB_setPowerNotifyCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // This runs on the context that started the call.
-                this.bs(this, new UB_setPowerNotifyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_setPowerNotifyCompletedField(this, new UB_setPowerNotifyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -358,10 +358,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_setDriveNotifyOperationCompleted(object arg) {
-            if ((this.bt != null)) {
+            if ((this.UB_setDriveNotifyCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Without a subscriber, the result is dropped.
-                this.bt(this, new UB_setDriveNotifyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_setDriveNotifyCompletedField(this, new UB_setDriveNotifyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -416,10 +416,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_setImpactNotifyOperationCompleted(object arg) {
-            if ((this.bu != null)) {
+            if ((this.UB_setImpactNotifyCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // This runs on the starting context, and only when a handler is subscribed.
-                this.bu(this, new UB_setImpactNotifyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_setImpactNotifyCompletedField(this, new UB_setImpactNotifyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -476,10 +476,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_setImpactParametersOperationCompleted(object arg) {
-            if ((this.bv != null)) {
+            if ((this.UB_setImpactParametersCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // A failed call also arrives here, so check Error before reading the result.
-                this.bv(this, new UB_setImpactParametersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_setImpactParametersCompletedField(this, new UB_setImpactParametersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -535,10 +535,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_setOBDRPMOperationCompleted(object arg) {
-            if ((this.bw != null)) {
+            if ((this.UB_setOBDRPMCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Without a subscriber, the reply and any error are dropped.
-                this.bw(this, new UB_setOBDRPMCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_setOBDRPMCompletedField(this, new UB_setOBDRPMCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -594,10 +594,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_setOBDECTOperationCompleted(object arg) {
-            if ((this.bx != null)) {
+            if ((this.UB_setOBDECTCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // This runs on the context that started the call.
-                this.bx(this, new UB_setOBDECTCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_setOBDECTCompletedField(this, new UB_setOBDECTCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -651,10 +651,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_setOBDNotifyOperationCompleted(object arg) {
-            if ((this.bz != null)) {
+            if ((this.UB_setOBDNotifyCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Without a subscriber, the result is discarded.
-                this.bz(this, new UB_setOBDNotifyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_setOBDNotifyCompletedField(this, new UB_setOBDNotifyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -711,10 +711,10 @@ namespace ObmeTia {
         }
         
         private void OnUB_setPrimaryPhoneOperationCompleted(object arg) {
-            if ((this.ca != null)) {
+            if ((this.UB_setPrimaryPhoneCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // This runs on the starting context, and only when a handler is subscribed.
-                this.ca(this, new UB_setPrimaryPhoneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_setPrimaryPhoneCompletedField(this, new UB_setPrimaryPhoneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -20,9 +20,9 @@ namespace ObmeTia {
         }
         
         private void OnUB_addObjectAsGuestOperationCompleted(object arg) {
-            if ((this.ae != null)) {
+            if ((this.UB_addObjectAsGuestCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ae(this, new UB_addObjectAsGuestCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_addObjectAsGuestCompletedField(this, new UB_addObjectAsGuestCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -64,9 +64,9 @@ namespace ObmeTia {
         }
         
         private void OnUB_getUnitZonesOperationCompleted(object arg) {
-            if ((this.af != null)) {
+            if ((this.UB_getUnitZonesCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.af(this, new UB_getUnitZonesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getUnitZonesCompletedField(this, new UB_getUnitZonesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -111,9 +111,9 @@ namespace ObmeTia {
         }
         
         private void OnUB_getZoneInfoOperationCompleted(object arg) {
-            if ((this.ag != null)) {
+            if ((this.UB_getZoneInfoCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ag(this, new UB_getZoneInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getZoneInfoCompletedField(this, new UB_getZoneInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -158,9 +158,9 @@ namespace ObmeTia {
         }
         
         private void OnUB_getZoneGeometryOperationCompleted(object arg) {
-            if ((this.ah != null)) {
+            if ((this.UB_getZoneGeometryCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ah(this, new UB_getZoneGeometryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_getZoneGeometryCompletedField(this, new UB_getZoneGeometryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -223,9 +223,9 @@ namespace ObmeTia {
         }
         
         private void OnUB_addUnitCircleZoneOperationCompleted(object arg) {
-            if ((this.ai != null)) {
+            if ((this.UB_addUnitCircleZoneCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ai(this, new UB_addUnitCircleZoneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_addUnitCircleZoneCompletedField(this, new UB_addUnitCircleZoneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -270,9 +270,9 @@ namespace ObmeTia {
         }
         
         private void OnUB_delUnitZoneOperationCompleted(object arg) {
-            if ((this.aj != null)) {
+            if ((this.UB_delUnitZoneCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aj(this, new UB_delUnitZoneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_delUnitZoneCompletedField(this, new UB_delUnitZoneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -332,9 +332,9 @@ namespace ObmeTia {
         }
         
         private void OnUB_addUnitPolyZoneOperationCompleted(object arg) {
-            if ((this.ak != null)) {
+            if ((this.UB_addUnitPolyZoneCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ak(this, new UB_addUnitPolyZoneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_addUnitPolyZoneCompletedField(this, new UB_addUnitPolyZoneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -382,9 +382,9 @@ namespace ObmeTia {
         }
         
         private void OnUB_setUnitZoneReportOperationCompleted(object arg) {
-            if ((this.al != null)) {
+            if ((this.UB_setUnitZoneReportCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.al(this, new UB_setUnitZoneReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_setUnitZoneReportCompletedField(this, new UB_setUnitZoneReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -429,9 +429,9 @@ namespace ObmeTia {
         }
         
         private void OnUB_uploadUnitZonesOperationCompleted(object arg) {
-            if ((this.am != null)) {
+            if ((this.UB_uploadUnitZonesCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.am(this, new UB_uploadUnitZonesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_uploadUnitZonesCompletedField(this, new UB_uploadUnitZonesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -479,9 +479,9 @@ namespace ObmeTia {
         }
         
         private void OnUB_cancelUploadJobOperationCompleted(object arg) {
-            if ((this.an != null)) {
+            if ((this.UB_cancelUploadJobCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.an(this, new UB_cancelUploadJobCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_cancelUploadJobCompletedField(this, new UB_cancelUploadJobCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -526,9 +526,9 @@ namespace ObmeTia {
         }
         
         private void OnUB_cancelGFUploadJobOperationCompleted(object arg) {
-            if ((this.ao != null)) {
+            if ((this.UB_cancelGFUploadJobCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ao(this, new UB_cancelGFUploadJobCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_cancelGFUploadJobCompletedField(this, new UB_cancelGFUploadJobCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -570,9 +570,9 @@ namespace ObmeTia {
         }
         
         private void OnUB_addUserActivationOperationCompleted(object arg) {
-            if ((this.ap != null)) {
+            if ((this.UB_addUserActivationCompletedField != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ap(this, new UB_addUserActivationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UB_addUserActivationCompletedField(this, new UB_addUserActivationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
