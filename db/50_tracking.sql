@@ -1,6 +1,6 @@
 -- Positions, events, trips, track requests and read messages of a unit
 -- (UBServiceUtility: getTrackReport, getTrackHistory, setTrack, delTrack, getLastVehicleInfo,
--- getLastTripReport, getTripDataSet, getHistoryTack, getMessageListPerPage, getUnreadMessageList,
+-- getLastTripReport, getTripDataSet, getHistoryTrack, getMessageListPerPage, getUnreadMessageList,
 -- setMessageRead; FMServiceUtility: packTrackInfo, packTripSummary).
 --
 -- The device gateway (a host outside this project) writes UB_PositionLog, UB_EventLog and UB_Trip;
@@ -251,7 +251,7 @@ BEGIN
 END $$
 
 -- exec ubp_getHistoryData 'unitid','startGMT','endGMT','fields': the unit's track in the span,
--- oldest first, with the fields that getHistoryTack names (a fixed list here).
+-- oldest first, with the fields that getHistoryTrack names (a fixed list here).
 DROP PROCEDURE IF EXISTS ubp_getHistoryData $$
 CREATE PROCEDURE ubp_getHistoryData(IN p_unitid VARCHAR(20), IN p_start VARCHAR(50), IN p_end VARCHAR(50),
                                     IN p_fields VARCHAR(500))
@@ -294,7 +294,7 @@ BEGIN
     ORDER BY p.PositionDateTime, p.PK_PositionLogID;
 END $$
 
--- The message rows (packEvnetInfo_2): the events of one unit in a span (p_unitid set), or one
+-- The message rows (packEventInfo_2): the events of one unit in a span (p_unitid set), or one
 -- event by its position log id. FK_PositionLogID is the read mark: the given user's, or anyone's
 -- when no user is given. Then a second result set with the total count before paging.
 DROP PROCEDURE IF EXISTS ubp2_selectMessages $$

@@ -448,7 +448,7 @@ public class FMServiceUtility
     }
 
     //cmd: OC_GetHistoryTrack
-    public SqlDataReader getHistoryTack(string fkunitid, string startdt, string enddt)
+    public SqlDataReader getHistoryTrack(string fkunitid, string startdt, string enddt)
     {
 
         string sql;

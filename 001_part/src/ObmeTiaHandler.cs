@@ -66,7 +66,7 @@ public class ObmeTiaHandler
         result = js.Serialize(mngObj);
         return result;
     }
-    public string addExtraCuntryCode(ObmeTia.UBDService obj, HttpContext context1)
+    public string addExtraCountryCode(ObmeTia.UBDService obj, HttpContext context1)
     {
         string result = "";
         string svrid = "ST_UB";
@@ -80,7 +80,7 @@ public class ObmeTiaHandler
         result = js.Serialize(mngObj);
         return result;
     }
-    public string getExtraCuntryCode(ObmeTia.UBDService obj, HttpContext context1)
+    public string getExtraCountryCode(ObmeTia.UBDService obj, HttpContext context1)
     {
         string result = "";
         string svrid = "ST_UB";

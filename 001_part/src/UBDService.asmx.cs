@@ -2064,7 +2064,7 @@ public class UBDService : System.Web.Services.WebService
         {
             g_ubsu.g_servicekey = servicekey; // very important
 
-            SqlDataReader sqlreader = g_ubsu.getHistoryTack(unitid, startdt, enddt);
+            SqlDataReader sqlreader = g_ubsu.getHistoryTrack(unitid, startdt, enddt);
             ubho.historyTrack = g_su.packTrackInfo(sqlreader);
             ubho.succ = 1;
             ubho.recordCount = ubho.historyTrack.Length;

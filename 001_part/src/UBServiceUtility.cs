@@ -1168,7 +1168,7 @@ public class UBServiceUtility
 
                 if (drr != null)
                 {
-                    uboinfo.eventList = packEvnetInfo_2(drr);
+                    uboinfo.eventList = packEventInfo_2(drr);
                     uboinfo.succ = 1;
                     uboinfo.recordCount = uboinfo.eventList.Length;
                     if (uboinfo.totalRecords < uboinfo.recordCount) uboinfo.totalRecords = uboinfo.recordCount;
@@ -1236,7 +1236,7 @@ public class UBServiceUtility
 
                 if (drr != null)
                 {
-                    uboinfo.eventList = packEvnetInfo_2(drr);
+                    uboinfo.eventList = packEventInfo_2(drr);
                     uboinfo.succ = 1;
                     uboinfo.recordCount = uboinfo.eventList.Length;
                     if (uboinfo.totalRecords < uboinfo.recordCount) uboinfo.totalRecords = uboinfo.recordCount;
@@ -2190,7 +2190,7 @@ public class UBServiceUtility
         setErrorInfo(returnCode);
         return vinfo;
     }
-    private EventInfo2[] packEvnetInfo_2(System.Data.DataTableReader dr)
+    private EventInfo2[] packEventInfo_2(System.Data.DataTableReader dr)
     {
         EventInfo2[] outEinfo = new EventInfo2[0];
 
@@ -2774,7 +2774,7 @@ public class UBServiceUtility
         System.Data.DataSet ds = g_dbu.getDataSet(sqlstr);
         return ds;
     }
-    public System.Data.SqlClient.SqlDataReader getHistoryTack(string fkunitid, string startdt, string enddt)
+    public System.Data.SqlClient.SqlDataReader getHistoryTrack(string fkunitid, string startdt, string enddt)
     {
         string sqlstr = "";
         sqlstr = "exec ubp_getHistoryData '" +

@@ -319,10 +319,10 @@ public class ObmeTia_Handler : IHttpHandler, System.Web.SessionState.IRequiresSe
                 result = g_handler.regUBProduct(service, context);
                 break;
             case "addExtraCountryCode":
-                result = g_handler.addExtraCuntryCode(service, context);
+                result = g_handler.addExtraCountryCode(service, context);
                 break;
             case "getExtraCountryCode":
-                result = g_handler.getExtraCuntryCode(service, context);
+                result = g_handler.getExtraCountryCode(service, context);
                 break;
                 
             case "setPushNotifyClient":
