@@ -22,7 +22,7 @@ public class ObmeTiaSiteTests
     {
         string tag = Guid.NewGuid().ToString("N");
         Sites.Get(Sites.Handler + "?method=verifyLogin&username=u" + tag + "&password=p" + tag);
-        string log = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "../../../../004_part/src/log", DateTime.Now.ToString("yyyyMMdd") + ".log"));
+        string log = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "../../../../log", DateTime.Now.ToString("yyyyMMdd") + ".log"));
         Assert.Contains("method=verifyLogin&username=u" + tag + "&password=***", log);
         Assert.DoesNotContain("p" + tag, log);
     }

@@ -9,7 +9,7 @@ public static class Sites
 {
     public const string Service = "http://127.0.0.1:8180/";
     public const string ObmeTia = "http://127.0.0.1:8181/";
-    public const string Handler = ObmeTia + "004_part/src/ObmeTia_Handler.ashx";
+    public const string Handler = ObmeTia + "ObmeTia_Handler.ashx";
     public static readonly XNamespace Ns = "http://tempuri.org/";
     public static readonly XNamespace FwNs = "http://tracking.example/";
     static readonly HttpClient client = new HttpClient();
