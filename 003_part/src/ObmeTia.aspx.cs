@@ -18,7 +18,6 @@ public partial class ObmeTiaActivation : System.Web.UI.Page
     {
         if (!IsPostBack)
         {
-            String sActMsg = "";
             String sActivation = "", sEmail = "";
 
             // A missing or empty activation code falls back to the all-zero Guid string, so the
