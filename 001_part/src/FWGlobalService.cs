@@ -1,4 +1,3 @@
-using JSONObject2 = FWGlobalObject;
 using System;
 using System.Web;
 using System.Web.Services;
@@ -33,7 +32,7 @@ public class FWGlobalService
 
     [OperationContract]
     [WebMethod]
-    public JSONObject2 doFMUserRegister(string globalid, string fwsite, string username, string product)
+    public FWGlobalObject doFMUserRegister(string globalid, string fwsite, string username, string product)
     {
         string strmd = "doFMUserRegister|";
         strmd += globalid + "," + fwsite + "," + username + "," + product;
@@ -43,7 +42,7 @@ public class FWGlobalService
         {
             product = "FMAndroid";
         }
-        JSONObject2 jsonRetObj = new JSONObject2();
+        FWGlobalObject jsonRetObj = new FWGlobalObject();
         jsonRetObj.succ = 0;
         jsonRetObj.info = "FleetEZ User Register Fail";
         string userregcode = "";
@@ -74,13 +73,13 @@ public class FWGlobalService
     }
     [WebMethod]
     [OperationContract]
-    public JSONObject2 doFMUserVerification(string regcode)
+    public FWGlobalObject doFMUserVerification(string regcode)
     {
         string strmd = "doFMUserVerification|";
         strmd += regcode;
         g_logu.log(strmd);
 
-        JSONObject2 jsonRetObj = new JSONObject2();
+        FWGlobalObject jsonRetObj = new FWGlobalObject();
         jsonRetObj.succ = 0;
         jsonRetObj.info = "FleetEZ User Verification Fail";
         jsonRetObj.RecordCount = 0;
@@ -110,20 +109,20 @@ public class FWGlobalService
     }
     [OperationContract]
     [WebMethod]
-    public JSONObject2 getFMServiceInfo(string regcode)
+    public FWGlobalObject getFMServiceInfo(string regcode)
     {
         string strmd = "getFMServiceInfo|";
         strmd += regcode;
         g_logu.log(strmd);
         
-        JSONObject2 jsonRetObj = new JSONObject2();
+        FWGlobalObject jsonRetObj = new FWGlobalObject();
         jsonRetObj.succ = 0;
         jsonRetObj.info = "get FleetEZ Service Info. Fail";
         jsonRetObj.FMServiceInfo = new FMServiceInfo();
         jsonRetObj.FMServiceInfo.serviceurl = "";
         try
         {
-            SqlDataReader dr = (SqlDataReader)g_su.getFMServiceInfo(regcode);
+            SqlDataReader dr = g_su.getFMServiceInfo(regcode);
             FMServiceInfo fmservice = g_su.packFMServiceInfo(dr);
             jsonRetObj.FMServiceInfo = fmservice;
             if ((fmservice.globalid != "0") && (fmservice.servicekey != ""))
@@ -134,8 +133,7 @@ public class FWGlobalService
                 jsonRetObj.RecordCount = 1;
                 jsonRetObj.TotalRecords = 1;
                 jsonRetObj.FMServiceInfo.globalid = "";
-                AdvertiseInfo[] advinfoRet = new AdvertiseInfo[0];
-                jsonRetObj.advinfo = advinfoRet;
+                jsonRetObj.advinfo = new AdvertiseInfo[0];
             }
         }
         catch(Exception e)
@@ -148,19 +146,19 @@ public class FWGlobalService
     }
     [WebMethod]
     [OperationContract]
-    public JSONObject2 getFMAdvertiseInfo(string regcode)
+    public FWGlobalObject getFMAdvertiseInfo(string regcode)
     {
         string strmd = "getFMAdvertiseInfo|";
         strmd += regcode;
         g_logu.log(strmd);
 
-        JSONObject2 jsonRetObj = new JSONObject2();
+        FWGlobalObject jsonRetObj = new FWGlobalObject();
         jsonRetObj.succ = 0;
         jsonRetObj.info = "get FleetEZ Advertise Info. Fail";
         jsonRetObj.RecordCount = 0;
         try
         {
-            SqlDataReader dr = (SqlDataReader)g_su.getFMAdvertiseInfo(regcode);
+            SqlDataReader dr = g_su.getFMAdvertiseInfo(regcode);
             AdvertiseInfo[] advertiseinfo = g_su.packFMAdvertiseInfo(dr);
             if (advertiseinfo.Length > 0)
             {
