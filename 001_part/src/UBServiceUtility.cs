@@ -182,10 +182,9 @@ public class UBServiceUtility
         DateTime te = convert2DateTime(testr);
         return getDatetimeDiff(ubc_timemode.Second, ts, te);
     }
-    public DateTime convert2DateTime(string dtstsr)
+    public DateTime convert2DateTime(string dtstr)
     {
-        IFormatProvider cTraceLanguage = System.Globalization.CultureInfo.CurrentCulture;
-        return DateTime.Parse(dtstsr, cTraceLanguage);
+        return DateTime.Parse(dtstr, System.Globalization.CultureInfo.CurrentCulture);
     }
     private static string quoteSqlText(string value)
     {
@@ -499,7 +498,6 @@ public class UBServiceUtility
                 {
                     while (dr.Read())
                     {
-                        dr["PK_ObjectID"].ToString();
                         break;
                     }
 
@@ -613,7 +611,7 @@ public class UBServiceUtility
         setErrorInfo(returnCode);
         return devinfo;
     }
-    public ub_GroupInfo getUserMajorGroup(string acion, string userid)
+    public ub_GroupInfo getUserMajorGroup(string action, string userid)
     {
         ub_GroupInfo userDefGroup = new ub_GroupInfo();
         string returnCode = "-9999";
@@ -664,7 +662,7 @@ public class UBServiceUtility
         return userDefGroup;
     }
 
-    public ub_GroupInfo getUserGuest(string acion, string userid)
+    public ub_GroupInfo getUserGuest(string action, string userid)
     {
         ub_GroupInfo guestGroup = new ub_GroupInfo();
         string returnstr = "";
@@ -871,7 +869,7 @@ public class UBServiceUtility
                             break;
                     }
 
-                    if (zinfo[0].unitid.ToString() == unitid)
+                    if (zinfo[0].unitid == unitid)
                     {
                         returnCode = "1";
                         uboinfo.succ = 1;
@@ -937,7 +935,7 @@ public class UBServiceUtility
                             break;
                     }
 
-                    if (zinfo[0].unitid.ToString() == unitid)
+                    if (zinfo[0].unitid == unitid)
                     {
                         returnCode = "1";
                         uboinfo.succ = 1;
@@ -974,8 +972,8 @@ public class UBServiceUtility
     {
         ub_ZoneInfo zoneinfo = new ub_ZoneInfo();
         string returnCode = "-9999";
-        string ouputunitid = "";
-        string ouputzoneid = "";
+        string outputunitid = "";
+        string outputzoneid = "";
         string sqlstr;
         System.Data.SqlClient.SqlDataReader dr;
 
@@ -991,9 +989,9 @@ public class UBServiceUtility
                     zoneinfo = packZoneInfo(dr);
                 }
 
-                ouputunitid = zoneinfo.unitid;
-                ouputzoneid = zoneinfo.zoneid;
-                if ((unitid == ouputunitid) && (zoneid == ouputzoneid))
+                outputunitid = zoneinfo.unitid;
+                outputzoneid = zoneinfo.zoneid;
+                if ((unitid == outputunitid) && (zoneid == outputzoneid))
                     returnCode = "1";
                 else
                     returnCode = "1013";
@@ -1015,7 +1013,7 @@ public class UBServiceUtility
     {
         ub_ZoneInfo zoneinfo = new ub_ZoneInfo();
         string returnCode = "-9999";
-        string ouputunitid = "";
+        string outputunitid = "";
         string sqlstr;
         System.Data.SqlClient.SqlDataReader dr;
 
@@ -1029,8 +1027,6 @@ public class UBServiceUtility
             {
                 while (dr.Read())
                 {
-                    string check_result = dr["returncode"].ToString();
-
                 }
 
                 dr.NextResult();
@@ -1039,9 +1035,8 @@ public class UBServiceUtility
                     zoneinfo = packZoneInfo(dr);
                 }
 
-                ouputunitid = zoneinfo.unitid;
-                string ouputzoneid = zoneinfo.zoneid;
-                if (unitid == ouputunitid)
+                outputunitid = zoneinfo.unitid;
+                if (unitid == outputunitid)
                     returnCode = "1";
                 else
                     returnCode = "1013";
@@ -1063,7 +1058,7 @@ public class UBServiceUtility
     {
         ub_ZoneInfo zoneinfo = new ub_ZoneInfo();
         string returnCode = "-9999";
-        string ouputunitid = "";
+        string outputunitid = "";
         string sqlstr;
         System.Data.SqlClient.SqlDataReader dr;
 
@@ -1077,7 +1072,6 @@ public class UBServiceUtility
             {
                 while (dr.Read())
                 {
-                    string check_result = dr["returncode"].ToString();
                 }
 
                 dr.NextResult();
@@ -1086,9 +1080,8 @@ public class UBServiceUtility
                     zoneinfo = packZoneInfo(dr);
                 }
 
-                ouputunitid = zoneinfo.unitid;
-                string ouputzoneid = zoneinfo.zoneid;
-                if (unitid == ouputunitid)
+                outputunitid = zoneinfo.unitid;
+                if (unitid == outputunitid)
                     returnCode = "1";
                 else
                     returnCode = "1013";
@@ -1108,7 +1101,7 @@ public class UBServiceUtility
 
     public string delUnitZone(string unitid, string zoneid)
     {
-        string retrunCode = "-1";
+        string returnCode = "-1";
 
         try
         {
@@ -1120,11 +1113,11 @@ public class UBServiceUtility
                 {
                     while (dr.Read())
                     {
-                        retrunCode = dr["returncode"].ToString();
+                        returnCode = dr["returncode"].ToString();
                     }
                 }
                 else
-                    retrunCode = "0";
+                    returnCode = "0";
             }
         }
         catch (System.Exception e)
@@ -1133,7 +1126,7 @@ public class UBServiceUtility
             msg += e.ToString();
             g_logu.err(msg);
         }
-        return retrunCode;
+        return returnCode;
     }
 
     public UB_HistoryObject getUnreadMessageList(string pkuserid, string fkunitid, string days, string orderby)
@@ -1143,22 +1136,22 @@ public class UBServiceUtility
         uboinfo.succ = 0;
         uboinfo.totalRecords = 0;
         uboinfo.recordCount = 0;
-        System.Data.DataSet dr;
+        System.Data.DataSet ds;
         System.Data.DataTableReader drr = null;
         string returnCode = "-9999";
 
         try
         {
-            dr = getUnreadEventListDataSet(pkuserid, fkunitid, days, orderby);
-            if (dr != null)
+            ds = getUnreadEventListDataSet(pkuserid, fkunitid, days, orderby);
+            if (ds != null)
             {
-                if (dr.Tables.Count >= 2)
+                if (ds.Tables.Count >= 2)
                 {
-                    drr = dr.Tables[0].CreateDataReader();
+                    drr = ds.Tables[0].CreateDataReader();
 
-                    if (dr.Tables[1].Rows.Count > 0)
+                    if (ds.Tables[1].Rows.Count > 0)
                     {
-                        System.Data.DataRow Row = dr.Tables[1].Rows[0];
+                        System.Data.DataRow Row = ds.Tables[1].Rows[0];
                         if (Row[0] != System.DBNull.Value)
                             uboinfo.totalRecords = int.Parse(Row[0].ToString());
                         else
@@ -1211,22 +1204,22 @@ public class UBServiceUtility
         uboinfo.totalRecords = 0;
         uboinfo.recordCount = 0;
 
-        System.Data.DataSet dr;
+        System.Data.DataSet ds;
         System.Data.DataTableReader drr = null;
         string returnCode = "-9999";
 
         try
         {
-            dr = getEventListDataSet(pkuserid, fkunitid, startdt, enddt, pgno, pgsize, eventtype, pkposlogid,orderby);
-            if (dr != null)
+            ds = getEventListDataSet(pkuserid, fkunitid, startdt, enddt, pgno, pgsize, eventtype, pkposlogid,orderby);
+            if (ds != null)
             {
-                if (dr.Tables.Count >= 2)
+                if (ds.Tables.Count >= 2)
                 {
-                    drr = dr.Tables[0].CreateDataReader();
+                    drr = ds.Tables[0].CreateDataReader();
 
-                    if (dr.Tables[1].Rows.Count > 0)
+                    if (ds.Tables[1].Rows.Count > 0)
                     {
-                        System.Data.DataRow Row = dr.Tables[1].Rows[0];
+                        System.Data.DataRow Row = ds.Tables[1].Rows[0];
                         if (Row[0] != System.DBNull.Value)
                             uboinfo.totalRecords = int.Parse(Row[0].ToString());
                         else
@@ -1789,9 +1782,7 @@ public class UBServiceUtility
                 {
                     uvinfo = packVerifiedInfo(dr);
                 }
-                ub_ErrorInfo rerrinfo = getErrInfo();
-                returnCode = rerrinfo.errcode;
-                string rUserId = uvinfo.userid;
+                returnCode = getErrInfo().errcode;
             }
         }
         catch (System.Exception e)
@@ -1809,10 +1800,7 @@ public class UBServiceUtility
 
     private string getErrMessage(string errcode)
     {
-        string as_return = errcode + ":";
-
-
-        return as_return;
+        return errcode + ":";
     }
     private string getDBErrCode(System.Data.SqlClient.SqlDataReader dr)
     {
@@ -2205,7 +2193,6 @@ public class UBServiceUtility
                 tmpEinfo[recordCount].recindex = int.Parse(dr["recIndex"].ToString());
                 tmpEinfo[recordCount].poslogid = int.Parse(dr["positionlogid"].ToString());
                 tmpEinfo[recordCount].unitid = dr["FK_UnitID"].ToString();
-                string identifier = dr["Identifier"].ToString();
                 if (dr["PositionDatetime"] == System.DBNull.Value)
                     tmpEinfo[recordCount].posdatetime = "";
                 else
@@ -2504,8 +2491,6 @@ public class UBServiceUtility
                                     als.Add(atcmdstr);
                                     for (int j = 0; j < udzginfo.zoneGeometryList.Length; j++)
                                     {
-                                        string serid = udzginfo.zoneGeometryList[j].serialid;
-
                                         atcmdstr = "AT$GF=" + i.ToString() + "," + udzginfo.zoneGeometryList[j].serialid
                                                     + "," + udzginfo.zoneGeometryList[j].latitude + "," + udzginfo.zoneGeometryList[j].longitude;
                                         als.Add(atcmdstr);
@@ -2550,7 +2535,7 @@ public class UBServiceUtility
         string p_dt;
         string s_dt;
         short ilast_reportid = 0;
-        short vclstate = 0;
+        short vclstate = (short)ubc_unitState.offline;
 
         ub_UnitInfo[] outUnitinfo = new ub_UnitInfo[0];
 
@@ -2613,7 +2598,7 @@ public class UBServiceUtility
                     else
                         tmpUnitinfo[recordCount].lastlocation = location_street + " " + location_area;
 
-                    short defaultSpeed = short.Parse(dr["LastSpeed"].ToString());
+                    short lastSpeed = short.Parse(dr["LastSpeed"].ToString());
 
                     ilast_reportid = short.Parse(dr["LastReportID"].ToString());
 
@@ -2622,33 +2607,33 @@ public class UBServiceUtility
                         if (tmpUnitinfo[recordCount].lastaccstate == "1" ||
                                 tmpUnitinfo[recordCount].lastaccstate.ToLower() == "true")
                         {
-                            if (defaultSpeed < 5)
-                                vclstate = 2;
+                            if (lastSpeed < 5)
+                                vclstate = (short)ubc_unitState.idle;
                             else if (ilast_reportid == 162 || ilast_reportid == 191 )
-                                vclstate = 4;
+                                vclstate = (short)ubc_unitState.speeding;
                             else
-                                vclstate = 3;
+                                vclstate = (short)ubc_unitState.drive;
                         }
                         else
                         {
                             p_dt = dr["LastPositionDatetime"].ToString();
                             s_dt = dr["LastSyncGMT"].ToString();
-                            vclstate = 1;
+                            vclstate = (short)ubc_unitState.park;
                             if (ilast_reportid == 201 )
-                                vclstate = 201;
+                                vclstate = (short)ubc_unitState.lowwakup;
                             else if (ilast_reportid == 194)
-                                vclstate = 194;
+                                vclstate = (short)ubc_unitState.deepwakup;
                             else if (ilast_reportid == 179)
-                                vclstate = 1;
+                                vclstate = (short)ubc_unitState.park;
                             else if (ilast_reportid == 193)
                             {
                                 if (getDatetimeDiffMin(p_dt, s_dt) * 60 > 60)
-                                    vclstate = 201;
+                                    vclstate = (short)ubc_unitState.lowwakup;
                                 else
-                                    vclstate = 193;
+                                    vclstate = (short)ubc_unitState.lowsleep;
                             }
                             else if (ilast_reportid == 202)
-                                vclstate = 202;
+                                vclstate = (short)ubc_unitState.deepsleep;
 
                         }
                     }
@@ -2657,22 +2642,22 @@ public class UBServiceUtility
                         switch (ilast_reportid)
                         {
                             case 193:
-                                vclstate = 193;
+                                vclstate = (short)ubc_unitState.lowsleep;
                                 break;
                             case 202:
-                                vclstate = 202;
+                                vclstate = (short)ubc_unitState.deepsleep;
                                 break;
                             case 201:
-                                vclstate = 193;
+                                vclstate = (short)ubc_unitState.lowsleep;
                                 break;
                             case 194:
-                                vclstate = 194;
+                                vclstate = (short)ubc_unitState.deepwakup;
                                 break;
                             case 179:
-                                vclstate = 0;
+                                vclstate = (short)ubc_unitState.offline;
                                 break;
                             default:
-                                vclstate = 0;
+                                vclstate = (short)ubc_unitState.offline;
                                 break;
                         }
 
@@ -3358,7 +3343,6 @@ public class UBServiceUtility
                 err.errcode = "-9999";
             }
 
-            System.Collections.ArrayList alerts = new System.Collections.ArrayList();
             if (dtb != null)
             {
                 dv = new ub_DeviceSettings();
@@ -3501,11 +3485,11 @@ public class UBServiceUtility
                         }
                     }
 
-                    int silcount = alicl.Count;
-                    if (silcount > 0)
+                    int iclcount = alicl.Count;
+                    if (iclcount > 0)
                     {
-                        ub_CommandSetting[] icl = new ub_CommandSetting[silcount];
-                        for (int idx = 0; idx < silcount; idx++)
+                        ub_CommandSetting[] icl = new ub_CommandSetting[iclcount];
+                        for (int idx = 0; idx < iclcount; idx++)
                             icl[idx] = (ub_CommandSetting)alicl[idx];
                         devset.Guests = icl;
                     }
@@ -4552,8 +4536,7 @@ public class UBServiceUtility
 
     private string setRemoteNotification(string unitid, string userid, string cname, string option, string cmditemid)
     {
-        string cmdItemid = "";
-        return cmdItemid;
+        return "";
     }
     private string getICLGPCFG(ub_CommandSetting[] guests)
     {
@@ -4580,10 +4563,10 @@ public class UBServiceUtility
                 }
             }
 
-           int byte2short = 0; // one bit a guest: guest 1 is bit 0
+           int guestBits = 0; // one bit a guest: guest 1 is bit 0
            for (int i = 0; i < bits.Length; i++)
-               byte2short |= bits[i] << i;
-           gpc = byte2short.ToString();
+               guestBits |= bits[i] << i;
+           gpc = guestBits.ToString();
            rstr = gpcfg + "," + gpc;
         }
         return rstr;
