@@ -252,10 +252,8 @@ class GCM
                     valstr = jsontxt.Substring(si, ei - si);
                     if (fields[i] == "results")
                     {
-                        GCMResult[] results;
                         rt.result = valstr;
-                        results=parseGCMResult(valstr);
-                        rt.results = results;
+                        rt.results = parseGCMResult(valstr);
                     }
                     else
                     {
@@ -297,9 +295,7 @@ class GCM
         HttpWebRequest req = null;
         try
         {
-            string url2;
-            url2 = url;
-            req = (HttpWebRequest)WebRequest.Create(url2);
+            req = (HttpWebRequest)WebRequest.Create(url);
             try
             {
                 req.Method = "GET";
@@ -424,17 +420,15 @@ class GCM
     public string addPushNotify(string poslogid)
     {
         string rt = "";
-        string posus_id = "";
-        string usid = "";
+        string ownerid = "";
+        string senderid = "";
         string notifyregid;
         string clientregid;
         string title;
         string ticker;
         string message;
-        string localref;
         string reportid;
         string reqstr;
-        string ref_dt;
 
         try
 
@@ -454,7 +448,6 @@ class GCM
             string tableData;
             SqlCommand sqlcmd2;
             int notifylogid;
-            string notifylogidStr;
             try
             {
                 sqlcon.Open();
@@ -468,7 +461,7 @@ class GCM
                 {
                     if (sqry.Read())
                     {
-                        posus_id = sqry["FK_OwnerID"].ToString();
+                        ownerid = sqry["FK_OwnerID"].ToString();
                         ticker = sqry["EventMessage"].ToString();
                         reportid = sqry["ReportID"].ToString();
                         title = sqry["NickName"].ToString();
@@ -478,7 +471,7 @@ class GCM
                         sqlstr += " AND Enabled = 1 AND UTC_Removed is Null";
                         
                         sqlcmd = new SqlCommand(sqlstr, sqlcon);
-                        sqlcmd.Parameters.AddWithValue("@userid", posus_id);
+                        sqlcmd.Parameters.AddWithValue("@userid", ownerid);
                         sqry = sqlcmd.ExecuteReader();
                         if (sqry != null)
                         {
@@ -487,20 +480,17 @@ class GCM
                             foreach (DataRow reg in regs.Rows)
                             {
                                 notifyregid = reg["PK_NotifyRegID"].ToString();
-                                reg["ServiceType"].ToString();
-                                usid = reg["SenderID"].ToString();
+                                senderid = reg["SenderID"].ToString();
                                 clientregid=reg["ClientRegID"].ToString();
                                 message=title + ":"+ ticker;
-                                localref = poslogid.ToString();
                                 // Each send records the log id in the title parameter and the
                                 // device registration id in the ticker parameter, not the text
                                 // fields. The relay's message parameter carries
                                 // "NickName:EventMessage".
-                                ref_dt= notifyregid;
                                 psInfo = new myPushServiceInfo();
                                 url=psInfo.serviceURL;
                                 poststr = "cmd=sendByProject&project={0}&regID={1}&message={2}&title={3}&ticker={4}";
-                                reqstr = url+"?"+ string.Format(poststr, System.Web.HttpUtility.UrlEncode(usid), System.Web.HttpUtility.UrlEncode(clientregid), System.Web.HttpUtility.UrlEncode(message), System.Web.HttpUtility.UrlEncode(localref), System.Web.HttpUtility.UrlEncode(ref_dt));
+                                reqstr = url+"?"+ string.Format(poststr, System.Web.HttpUtility.UrlEncode(senderid), System.Web.HttpUtility.UrlEncode(clientregid), System.Web.HttpUtility.UrlEncode(message), System.Web.HttpUtility.UrlEncode(poslogid), System.Web.HttpUtility.UrlEncode(notifyregid));
                                 tableFlds = "FK_PositionLogID,FK_NotifyRegID,UTC_Insert,reqString";
                                 tableData = "@poslogid";
                                 tableData = tableData + ", @notifyregid";
@@ -515,8 +505,7 @@ class GCM
                                 // SCOPE_IDENTITY() gives the identity of this insert only, not of
                                 // inserts made by triggers.
                                 notifylogid=Convert.ToInt32(sqlcmd2.ExecuteScalar());
-                                notifylogidStr = notifylogid.ToString();
-                                rt = rt +notifylogidStr+ ",";
+                                rt = rt + notifylogid.ToString() + ",";
                             }
                             sqry.Close();
                         }

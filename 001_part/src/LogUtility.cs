@@ -33,7 +33,7 @@ public class LogUtility
         catch (Exception e)
         {
             ip = "";
-            err(e.StackTrace.ToString());
+            err(e.StackTrace);
         }
         return ip;
         

@@ -67,9 +67,8 @@ public class UBDService : System.Web.Services.WebService
         
 
 
-        int icase = democase;
 	   
-        switch (icase)
+        switch (democase)
 	    {
         case 0:
              gr = g.GCMResponseTest();
@@ -949,8 +948,7 @@ public class UBDService : System.Web.Services.WebService
             if (ei.errcode == "1")
             {
                 string szAction = "2";
-                string szObjectID = oi.objectid;
-                ubmo = setObjectInfo(servicekey, szAction, szObjectID, "", alias, userid,
+                ubmo = setObjectInfo(servicekey, szAction, oi.objectid, "", alias, userid,
                 "", "", authcode, "", "", "");
             }
         }
@@ -1309,8 +1307,8 @@ public class UBDService : System.Web.Services.WebService
 
         try
         {
-           ub_CommandJob cgp = g_ubsu.uploadUnitZones(userid, unitid);
-           ubso.commandJobInfo = cgp;
+           ub_CommandJob cji = g_ubsu.uploadUnitZones(userid, unitid);
+           ubso.commandJobInfo = cji;
 
             ei = g_ubsu.getErrInfo();
             if (ei.errcode == "1")
@@ -1351,8 +1349,8 @@ public class UBDService : System.Web.Services.WebService
 
         try
         {
-           ub_CommandJob cgp = g_ubsu.cancelUploadJob(userid, unitid, jobname);
-           ubso.commandJobInfo = cgp;
+           ub_CommandJob cji = g_ubsu.cancelUploadJob(userid, unitid, jobname);
+           ubso.commandJobInfo = cji;
 
             ei = g_ubsu.getErrInfo();
             if (Int32.Parse(ei.errcode) <= 1)
@@ -1393,9 +1391,9 @@ public class UBDService : System.Web.Services.WebService
 
         try
         {
-            ub_CommandJob cgp = g_ubsu.cancelGFUploadJob( userid,  unitid);
+            ub_CommandJob cji = g_ubsu.cancelGFUploadJob( userid,  unitid);
 
-            ubso.commandJobInfo = cgp;
+            ubso.commandJobInfo = cji;
 
             ei = g_ubsu.getErrInfo();
             if (ei.errcode == "1")
@@ -1581,18 +1579,18 @@ public class UBDService : System.Web.Services.WebService
 
         g_dbu.g_xdbconstr = g_dbu.getXDBConnectionString(servicekey);
 
-        UB_HistoryObject vodao = new UB_HistoryObject();
+        UB_HistoryObject ubho = new UB_HistoryObject();
         ub_ErrorInfo ei = new ub_ErrorInfo();
-        vodao.succ = 0;
+        ubho.succ = 0;
 
         try
         {
-            vodao = g_ubsu.getTrackReport(unitid, startdt, enddt);
+            ubho = g_ubsu.getTrackReport(unitid, startdt, enddt);
 
             ei = g_ubsu.getErrInfo();
             if (ei.errcode == "1")
             {
-                vodao.succ = 1;
+                ubho.succ = 1;
             }
         }
         catch (Exception e)
@@ -1605,9 +1603,9 @@ public class UBDService : System.Web.Services.WebService
             ei.message = e.Message;
         }
         g_dbu.closeDBConnection(g_dbu.g_sqlcon);
-        vodao.errinfo = ei;
+        ubho.errinfo = ei;
 
-        return (vodao);
+        return (ubho);
 
     }//end of UB_getTrackReport
 
@@ -3129,7 +3127,7 @@ public class UBDService : System.Web.Services.WebService
       }
 
       // SETSMSLST
-      private UB_SettingObject setSMLLST(string servicekey, string proto, string unitid, string userid, 
+      private UB_SettingObject setSMSLST(string servicekey, string proto, string unitid, string userid, 
               string phone, ubc_smslstRole role)
       {
           if (proto == "")
@@ -3137,9 +3135,8 @@ public class UBDService : System.Web.Services.WebService
               proto = "1";
           }
 
-          string szLogStr = "setSMLLST|";
-          ubc_smslstRole r = role;
-          switch (r)
+          string szLogStr = "setSMSLST|";
+          switch (role)
           {
               case ubc_smslstRole.Primary:
                   szLogStr = "setPrimaryPhone|";
@@ -3179,8 +3176,7 @@ public class UBDService : System.Web.Services.WebService
                   ubso.deviceSettings = ds;
 
                   string szGuestIndex = "";
-                  ubc_smslstRole rr = role;
-                  switch (rr)
+                  switch (role)
                   {
                       case ubc_smslstRole.Primary:
                           szGuestIndex = "6";
@@ -3232,7 +3228,7 @@ public class UBDService : System.Web.Services.WebService
          string phone)
       {
 
-          return setSMLLST(servicekey, proto, unitid, userid, phone, ubc_smslstRole.Primary);
+          return setSMSLST(servicekey, proto, unitid, userid, phone, ubc_smslstRole.Primary);
           
       }
 
@@ -3240,14 +3236,14 @@ public class UBDService : System.Web.Services.WebService
       public UB_SettingObject UB_setBackupPhone(string servicekey, string proto, string unitid, string userid, 
          string phone)
       {
-          return setSMLLST(servicekey, proto, unitid, userid, phone, ubc_smslstRole.Backup);
+          return setSMSLST(servicekey, proto, unitid, userid, phone, ubc_smslstRole.Backup);
       }
 
       [WebMethod]
       public UB_SettingObject UB_setSubordinatePhone(string servicekey, string proto, string unitid, string userid, 
          string phone)
       {
-          return setSMLLST(servicekey, proto, unitid, userid, phone, ubc_smslstRole.Subordinate);
+          return setSMSLST(servicekey, proto, unitid, userid, phone, ubc_smslstRole.Subordinate);
       }
 
       [WebMethod]

@@ -23,8 +23,6 @@ public class ub_cmdJobInfo
     public string jobdesc;
     public string getJobName(ubc_cmdjob eindex)
     {
-        int i = (int)eindex;
-        string jobname = Jobs[i]; 
-        return jobname;
+        return Jobs[(int)eindex];
     }
 }
