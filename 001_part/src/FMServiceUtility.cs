@@ -109,13 +109,13 @@ public class FMServiceUtility
 
     public DateTime convertLocalTime2GMT_DT(string localdt, short timezone)
     {
-        DateTime sttimestr = DateTime.UtcNow;
+        DateTime gmttime = DateTime.UtcNow;
         try
         {
             DateTime tmptime;
             System.IFormatProvider culture = new System.Globalization.CultureInfo("en-US", false);
             tmptime = DateTime.Parse(localdt, culture);
-            sttimestr = tmptime.AddMinutes(-1 * timezone);
+            gmttime = tmptime.AddMinutes(-1 * timezone);
         }
         catch (Exception ex)
         {
@@ -123,7 +123,7 @@ public class FMServiceUtility
             outstr += ex.ToString();
             g_logu.err(outstr);
         }
-        return sttimestr;
+        return gmttime;
     }
 
     public string convert2DateTimeString(string localdt, string dtformat)
@@ -313,9 +313,8 @@ public class FMServiceUtility
         {
             sql = "exec FM_getUnitAlertsPerPage " + "'" + "','" + "','" + escapeSqlString(startdt) + "','" + escapeSqlString(enddt) + "'";
         }
-        string partsql = sql;
 
-        sql = partsql + "," + quoteSqlString(pgno) + "," + quoteSqlString(pgsize) + ",'" + escapeSqlString(eventtype) + "'";
+        sql = sql + "," + quoteSqlString(pgno) + "," + quoteSqlString(pgsize) + ",'" + escapeSqlString(eventtype) + "'";
 
         dr = g_dbu.getDataReader(sql, g_sqlcon);
         return dr;
@@ -338,9 +337,8 @@ public class FMServiceUtility
         {
             sql = "exec FM_getUnitAlertsPerPage " + "'" + "','" + "','" + escapeSqlString(startdt) + "','" + escapeSqlString(enddt) + "'";
         }
-        string partsql = sql;
 
-        sql = partsql + "," + quoteSqlString(pgno) + "," + quoteSqlString(pgsize) + ",'" + escapeSqlString(eventtype) + "'";
+        sql = sql + "," + quoteSqlString(pgno) + "," + quoteSqlString(pgsize) + ",'" + escapeSqlString(eventtype) + "'";
         sql = sql + ",'" + escapeSqlString(poslogid) + "'";
 
         ds = g_dbu.getDataSet(sql, g_sqlcon);
@@ -541,7 +539,7 @@ public class FMServiceUtility
 
                     if (maxspeed != "-1")
                     {
-                        tripsum.speedmax = maxspeed.ToString();
+                        tripsum.speedmax = maxspeed;
                     }
                     else
                     {
@@ -549,7 +547,7 @@ public class FMServiceUtility
                     }
                     if (obdspeedmax != "-1")
                     {
-                        tripsum.obd_speedmax = obdspeedmax.ToString();
+                        tripsum.obd_speedmax = obdspeedmax;
                     }
                     else
                     {
@@ -558,7 +556,7 @@ public class FMServiceUtility
 
                     if (rpmmin != "-1")
                     {
-                        tripsum.obd_rpmmin = rpmmin.ToString();
+                        tripsum.obd_rpmmin = rpmmin;
                     }
                     else
                     {
@@ -566,7 +564,7 @@ public class FMServiceUtility
                     }
                     if (rpmmax != "-1")
                     {
-                        tripsum.obd_rpmmax = rpmmax.ToString();
+                        tripsum.obd_rpmmax = rpmmax;
                     }
                     else
                     {
@@ -575,7 +573,7 @@ public class FMServiceUtility
 
                     if (voltmin != "-1")
                     {
-                        tripsum.obd_voltmin = voltmin.ToString();
+                        tripsum.obd_voltmin = voltmin;
                     }
                     else
                     {
@@ -583,7 +581,7 @@ public class FMServiceUtility
                     }
                     if (voltmax != "-1")
                     {
-                        tripsum.obd_voltmax = voltmax.ToString();
+                        tripsum.obd_voltmax = voltmax;
                     }
                     else
                     {
@@ -592,7 +590,7 @@ public class FMServiceUtility
 
                     if (tempmin != "-1")
                     {
-                        tripsum.obd_tempmin = tempmin.ToString();
+                        tripsum.obd_tempmin = tempmin;
                     }
                     else
                     {
@@ -600,7 +598,7 @@ public class FMServiceUtility
                     }
                     if (tempmax != "-1")
                     {
-                        tripsum.obd_tempmax = tempmax.ToString();
+                        tripsum.obd_tempmax = tempmax;
                     }
                     else
                     {
@@ -626,7 +624,7 @@ public class FMServiceUtility
                     double triptrack = 0;
                     double triptrack_obd = 0;
                     double tripfuelused = 0;
-                    double podfuelused = 0;
+                    double literper100km = 0;
 
                     double mileage = 0;
                     double mileage_obd = 0;
@@ -720,10 +718,10 @@ public class FMServiceUtility
                     tripsum.obd_literper100km = "N/A";
                     if ((triptrack_obd >= 10) && (tripfuelused > 0))
                     {
-                        podfuelused = tripfuelused / (triptrack_obd / 100);
-                        if (podfuelused>0)
+                        literper100km = tripfuelused / (triptrack_obd / 100);
+                        if (literper100km>0)
                         {
-                            tripsum.obd_literper100km = Math.Round(podfuelused,1).ToString();
+                            tripsum.obd_literper100km = Math.Round(literper100km,1).ToString();
                         }
                     }
 
@@ -1337,7 +1335,7 @@ public class FMServiceUtility
         string area = "";
         string street = "";
         string poi = "";
-        short currentstatus = 0;
+        short tripno = 0;
         string accstate = "";
         string lastacc = "";
         float mileage = 0;
@@ -1356,7 +1354,7 @@ public class FMServiceUtility
             bp = 104;
             if (dr.HasRows)
             {
-                currentstatus = 1;//start a trip
+                tripno = 1;//start a trip
                 while (dr.Read())
                 {
                     bp = 112;
@@ -1415,13 +1413,13 @@ public class FMServiceUtility
                         {
                             if (validdatapoints > 1)
                             {
-                                currentstatus++;   //ACC from OFF to ON, a new trip 
+                                tripno++;   //ACC from OFF to ON, a new trip 
                                 validdatapoints = 0;
                             }
                         }
                         else if ( (diffsec > 300)&&(validdatapoints>1)&&(mileage>lastmileage))
                         {
-                            currentstatus++;  //Gap from last point >5 minutes, a new trip
+                            tripno++;  //Gap from last point >5 minutes, a new trip
                             validdatapoints = 0;
                         }
                         lastacc = accstate;
@@ -1455,7 +1453,7 @@ public class FMServiceUtility
                             lastlat = dr["latitude"].ToString();
                             lastlong = dr["longitude"].ToString();
                             tmptrack[count].reportid = dr["reportid"].ToString();
-                            tmptrack[count].tripno = currentstatus.ToString();
+                            tmptrack[count].tripno = tripno.ToString();
                             count++;
                             bp2 = count;
                             validdatapoints++;
@@ -1623,7 +1621,7 @@ public class FMServiceUtility
         int count = 0;
         string time = "";
         string volt = "";
-        VoltInfo2[] temps = new VoltInfo2[1];
+        VoltInfo2[] volts = new VoltInfo2[1];
 
         VoltInfo2[] tmp = new VoltInfo2[3000];
 
@@ -1649,11 +1647,11 @@ public class FMServiceUtility
                 }
             }
             g_dbu.closeDBConnection(g_sqlcon);
-            temps = new VoltInfo2[count];
+            volts = new VoltInfo2[count];
             for (int i = 0; i < count; i++)
             {
-                temps[i] = new VoltInfo2();
-                temps[i] = tmp[i];
+                volts[i] = new VoltInfo2();
+                volts[i] = tmp[i];
             }
         }
         catch (Exception ex)
@@ -1662,7 +1660,7 @@ public class FMServiceUtility
             outstr += ex.ToString();
             g_logu.err(outstr);
         }
-        return temps;
+        return volts;
     }
 
     public MileInfo2[] packMileInfo(SqlDataReader dr)

@@ -35,12 +35,12 @@ public class ObmeTiaHandler
         string result = "";
         string svrid = "ST_UB";
         string userid = context1.Request["userid"];
-        string iunitid = context1.Request["unitid"];
+        string unitid = context1.Request["unitid"];
         string poslogid = context1.Request["poslogid"];
-        if (iunitid == null) iunitid = "0";
+        if (unitid == null) unitid = "0";
         if (poslogid == null) poslogid = "0";
         ObmeTia.UB_ManageObject mngObj = new ObmeTia.UB_ManageObject();
-        mngObj = obj.UB_setPushNotifyRead(svrid, userid, iunitid, poslogid);
+        mngObj = obj.UB_setPushNotifyRead(svrid, userid, unitid, poslogid);
 
         JavaScriptSerializer js = new JavaScriptSerializer();
         result = js.Serialize(mngObj);
@@ -292,7 +292,6 @@ public class ObmeTiaHandler
     {
         string svrid = "ST_UB";
         string username = context1.Request["username"];
-        username = context1.Request["username"];
         string newpwd = "";
         string retstring = "";
 
@@ -460,10 +459,10 @@ public class ObmeTiaHandler
         string imei = context1.Request["imei"];
         string serialno = context1.Request["serialno"];
         string phone = context1.Request["unitphone"];
-        string smilar = context1.Request["iconname"];
+        string iconname = context1.Request["iconname"];
         string objecttype = (context1.Request["objecttype"] != null) ? context1.Request["objecttype"] : "car";
         object devobj = obj.UB_addObjectAsOwner(svrid, devicename, devicename, userid,  imei, serialno, 
-                             smilar, objecttype, phone);
+                             iconname, objecttype, phone);
 
         JavaScriptSerializer js = new JavaScriptSerializer();
         return js.Serialize(devobj);
@@ -555,12 +554,12 @@ public class ObmeTiaHandler
             string userid = context1.Request["userid"];
             string objectid = context1.Request["objectid"];
             string devicename = context1.Request["nickname"];
-            string smilar = context1.Request["iconname"];
+            string iconname = context1.Request["iconname"];
             string phone = context1.Request["unitphone"];
             string objecttype = (context1.Request["objecttype"] != null) ? context1.Request["objecttype"] : "car";
 
             object devobj = obj.UB_updObjectInfo(svrid, userid, objectid, devicename,
-                devicename, smilar, objecttype, phone);
+                devicename, iconname, objecttype, phone);
 
             JavaScriptSerializer js = new JavaScriptSerializer();
             result = js.Serialize(devobj);
@@ -845,9 +844,8 @@ public class ObmeTiaHandler
             string svrid = "ST_UB";
             string unitid = context1.Request["unitid"];
             string userid = context1.Request["userid"];
-            string job = jobname;
 
-            object retobj = obj.UB_cancelUploadJob(svrid, unitid, userid, job);
+            object retobj = obj.UB_cancelUploadJob(svrid, unitid, userid, jobname);
 
             JavaScriptSerializer js = new JavaScriptSerializer();
             result = js.Serialize(retobj);
@@ -1050,7 +1048,7 @@ public class ObmeTiaHandler
             string sdate = context1.Request["startdt"];
             string hours = context1.Request["hours"];
             string edate = "";
-            ObmeTia.UB_HistoryObject histobj = null; ;
+            ObmeTia.UB_HistoryObject histobj = null;
             if (userid != "" && unitid != "" && sdate != "" && hours != "")
             {
                 if (Int16.Parse(hours) > 0)
@@ -1097,7 +1095,7 @@ public class ObmeTiaHandler
             string days = context1.Request["days"];
            
             
-            ObmeTia.UB_HistoryObject histobj = null; ;
+            ObmeTia.UB_HistoryObject histobj = null;
             if (userid != "" && unitid != "" && days != "" )
             {
                 if (Int16.Parse(days) <= 0)
@@ -1138,7 +1136,7 @@ public class ObmeTiaHandler
             string poslogid = context1.Request["poslogid"];
             string days = context1.Request["days"];
 
-            ObmeTia.UB_HistoryObject histobj = null; ;
+            ObmeTia.UB_HistoryObject histobj = null;
             if (userid != "" && poslogid != "")
             {
                 histobj = obj.UB_setMessageRead(svrid, userid, poslogid);
@@ -1624,13 +1622,13 @@ public class ObmeTiaHandler
             string unitid = context1.Request["unitid"];
             string userid = context1.Request["userid"];
             string cmdtype = "1";//send atCmd via SMS
-            string lowbox = context1.Request["mplow"];
-            string lostpwr = context1.Request["mplost"];
-            string option = "";
+            string powerlowvolt = context1.Request["mplow"];
+            string powerlostvolt = context1.Request["mplost"];
+            string batterylowvolt = "";
 
             ObmeTia.UB_SettingObject stngobj = null;
 
-            stngobj = obj.UB_setPowerParameters(svrid, cmdtype, unitid, userid, lowbox, lostpwr, option);
+            stngobj = obj.UB_setPowerParameters(svrid, cmdtype, unitid, userid, powerlowvolt, powerlostvolt, batterylowvolt);
 
             JavaScriptSerializer js = new JavaScriptSerializer();
             result = js.Serialize(stngobj);
@@ -1875,8 +1873,8 @@ public class ObmeTiaHandler
             if (index == null) index = "";  //set to "" while deleting phone
             string phone = context1.Request["phone"];
             if (phone == null) phone = "";  //set to "" while do not input
-            string icon_clgp = context1.Request["iclgp"];
-            if(icon_clgp == null) icon_clgp = "1,0";
+            string iclgp = context1.Request["iclgp"];
+            if(iclgp == null) iclgp = "1,0";
             switch(action){
                 case 1:
                     if (phone == "" || phone == "0"){
@@ -1894,7 +1892,7 @@ public class ObmeTiaHandler
             }
 
             ObmeTia.UB_SettingObject stngobj = null;
-            stngobj = obj.UB_setGuestPhone(svrid, cmdtype, unitid, userid, index, phone, icon_clgp);
+            stngobj = obj.UB_setGuestPhone(svrid, cmdtype, unitid, userid, index, phone, iclgp);
 
             JavaScriptSerializer js = new JavaScriptSerializer();
             result = js.Serialize(stngobj);
