@@ -30,7 +30,7 @@ public class ObmeTiaSiteTests
     [Fact]
     public void ActivationPageWithoutCodeShowsFailure()
     {
-        Assert.Contains("activation fails!", Sites.Get(Sites.ObmeTia + "003_part/src/ObmeTia.aspx"));
+        Assert.Contains("activation fails!", Sites.Get(Sites.ObmeTia + "ObmeTia.aspx"));
         Assert.Contains("Sorry action failed.", Sites.Get(Sites.ObmeTia + "002_part/src/ObmeTiaActivation.aspx"));
     }
 }
