@@ -5,7 +5,7 @@ set -e
 ROOT=$(cd "$(dirname "$0")" && pwd)
 RUN=$ROOT/run
 mkdir -p "$RUN" /tmp/tracking-mail
-for site in 001_part/src 002_part/src .; do mkdir -p "$ROOT/$site/log" "$ROOT/$site/err"; done
+for site in 001_part/src .; do mkdir -p "$ROOT/$site/log" "$ROOT/$site/err"; done
 export MONO_IOMAP=all
 "$ROOT/stop.sh" >/dev/null 2>&1 || true
 if ! mysqladmin ping >/dev/null 2>&1; then
@@ -38,4 +38,4 @@ echo "UBDService:      http://127.0.0.1:8180/UBDService.asmx"
 echo "FWGlobalService: http://127.0.0.1:8180/FWGlobalService.asmx"
 echo "ObmeTia handler: http://127.0.0.1:8181/ObmeTia_Handler.ashx?method=test"
 echo "Activation:      http://127.0.0.1:8181/ObmeTia.aspx?account=NAME&activation=CODE"
-echo "Activation (earlier page): http://127.0.0.1:8181/002_part/src/ObmeTiaActivation.aspx?activation=CODE"
+echo "Activation (earlier page): http://127.0.0.1:8181/ObmeTiaActivation.aspx?activation=CODE"

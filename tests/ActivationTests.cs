@@ -13,7 +13,7 @@ using Xunit;
 public class ActivationTests
 {
     const string MailDir = "/tmp/tracking-mail"; // Web.config system.net/mailSettings
-    const string Page = Sites.ObmeTia + "ObmeTia.aspx", OldPage = Sites.ObmeTia + "002_part/src/ObmeTiaActivation.aspx";
+    const string Page = Sites.ObmeTia + "ObmeTia.aspx", OldPage = Sites.ObmeTia + "ObmeTiaActivation.aspx";
 
     [Fact]
     public void MailedLinkActivatesAndThePagesGreet()

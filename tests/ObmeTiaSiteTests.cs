@@ -31,6 +31,6 @@ public class ObmeTiaSiteTests
     public void ActivationPageWithoutCodeShowsFailure()
     {
         Assert.Contains("activation fails!", Sites.Get(Sites.ObmeTia + "ObmeTia.aspx"));
-        Assert.Contains("Sorry action failed.", Sites.Get(Sites.ObmeTia + "002_part/src/ObmeTiaActivation.aspx"));
+        Assert.Contains("Sorry action failed.", Sites.Get(Sites.ObmeTia + "ObmeTiaActivation.aspx"));
     }
 }
