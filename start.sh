@@ -5,7 +5,7 @@ set -e
 ROOT=$(cd "$(dirname "$0")" && pwd)
 RUN=$ROOT/run
 mkdir -p "$RUN" /tmp/tracking-mail
-for site in 001_part/src .; do mkdir -p "$ROOT/$site/log" "$ROOT/$site/err"; done
+for site in UBDService .; do mkdir -p "$ROOT/$site/log" "$ROOT/$site/err"; done
 export MONO_IOMAP=all
 "$ROOT/stop.sh" >/dev/null 2>&1 || true
 if ! mysqladmin ping >/dev/null 2>&1; then
@@ -23,7 +23,7 @@ nohup dotnet "$ROOT/stubs/SqlServerStandIn/bin/Release/net10.0/SqlServerStandIn.
 dotnet build -c Release -v q "$ROOT/stubs/PushRelay/PushRelay.csproj" > "$RUN/pushrelay-build.log"
 nohup dotnet "$ROOT/stubs/PushRelay/bin/Release/net10.0/PushRelay.dll" --port 8182 \
     > "$RUN/push-relay.log" 2>&1 & echo $! > "$RUN/push-relay.pid"
-nohup fastcgi-mono-server4 /applications=/:"$ROOT/001_part/src" /socket=tcp:127.0.0.1:9180 \
+nohup fastcgi-mono-server4 /applications=/:"$ROOT/UBDService" /socket=tcp:127.0.0.1:9180 \
     > "$RUN/service-site.log" 2>&1 & echo $! > "$RUN/service-site.pid"
 nohup fastcgi-mono-server4 /applications=/:"$ROOT" /socket=tcp:127.0.0.1:9181 \
     > "$RUN/obmetia-site.log" 2>&1 & echo $! > "$RUN/obmetia-site.pid"

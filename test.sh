@@ -3,7 +3,7 @@
 set -e
 ROOT=$(cd "$(dirname "$0")" && pwd)
 cd "$ROOT"
-dotnet build 001_part/src/UBDService.csproj
+dotnet build UBDService/UBDService.csproj
 dotnet build ObmeTia.csproj
 ./start.sh
 set +e

@@ -1,7 +1,7 @@
 // Stand-in for Microsoft SQL Server, used because SQL Server cannot run on these machines.
 //
 // Turns the T-SQL that the service sends into MariaDB SQL. Only the forms that the code sends
-// are handled (001_part/src):
+// are handled (UBDService/):
 //   exec name arg,arg,...           -> CALL name(arg,...)     UBServiceUtility.cs, FMServiceUtility.cs, FWGServiceUtility.cs
 //   name arg,...  (no exec, first statement of the batch)     UBServiceUtility.cs (ubp2_setPushSharpRead, ubp2_setPushNotifyClient)
 //   exec name'arg'  (no space before the first argument)      FWGServiceUtility.cs (FWG_getUserRegisterInfo)
